@@ -379,6 +379,26 @@ namespace BusinessLayer
             if (strDec.Length < 2) { strDec = "0" + strDec; }
             return strDec;
         }
+        /// <summary>
+        /// AIS navigational status; 14 is an active SART, 15 a SART under test.
+        /// </summary>
+        public enum NAVIGATION_STATUS
+        {
+            eRESERVED_13 = 13,
+            eSART_ACTIVE = 14,
+            eSART_TEST = 15
+        }
+        public enum TX_CHECK_INDICATOR
+        {
+            eENABLE = 1
+        }
+        /// <summary>
+        /// Selector for generate_ship_cargo_type: 0 gives the ship type.
+        /// </summary>
+        public enum AIS_SHIP_TYPE_1
+        {
+            eSHIP_TYPE_CATEGORY = 0
+        }
     }
     public class TELEX_Decode
     {

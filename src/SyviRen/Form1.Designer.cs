@@ -12,6 +12,10 @@ namespace SyviRen
 {
     partial class Form1
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
 
         private void InitializeComponent()
         {
@@ -812,5 +816,77 @@ namespace SyviRen
             this.PerformLayout();
 
         }
+
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.Button buttonGetData;
+        private System.Windows.Forms.ListBox listBoxHeaders;
+        private System.Windows.Forms.Label lblTestBoxSerial;
+        private System.Windows.Forms.ListBox listBoxHeadersIndex;
+        private System.Windows.Forms.ListBox listBoxUnitGroup;
+        private System.Windows.Forms.Label labelNo_Data;
+        private System.Windows.Forms.ListBox listBoxRecords;
+        private System.Windows.Forms.ListBox listBoxUnitGroup_Index;
+        private System.Windows.Forms.ListBox listBoxOutput;
+        private System.Windows.Forms.Label labelIndexHeader;
+        private System.Windows.Forms.Label labelCalibrateDue;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private System.Windows.Forms.TextBox textBoxTemplate;
+        private System.Windows.Forms.Button buttonReportTemplate;
+        private System.Windows.Forms.Button buttonDestinationDir;
+        private System.Windows.Forms.TextBox textBoxDestinationDir;
+        private System.Windows.Forms.TextBox textBoxFileName;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+        private System.Windows.Forms.GroupBox groupBoxAIS_report;
+        private System.Windows.Forms.CheckBox checkBoxShowMeasurements;
+        private System.Windows.Forms.Button buttonShowFieldContains;
+        private System.Windows.Forms.Button buttonGenerateFields;
+        private System.Windows.Forms.Button buttonGenerateAISReport;
+        private System.Windows.Forms.Button buttonTemplateFields;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.ListBox listBoxUnitGroupType;
+        private System.Windows.Forms.CheckBox checkBoxDebugInfo;
+        private System.Windows.Forms.TextBox textBoxReportName;
+        private System.Windows.Forms.Button buttonSaveResults;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem getSettingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setLimitsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem CheckForUpdtateAtStartupToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem checkForUpdatesToolStripMenuItem;
+        private System.Windows.Forms.GroupBox groupBoxSaveResult;
+        private System.Windows.Forms.TextBox textBox2;
+        private System.Windows.Forms.GroupBox groupBoxEPIRB_Report;
+        private System.Windows.Forms.Button buttonShowEPIRBFieldContains;
+        private System.Windows.Forms.Button buttonGenerateEPIRBFields;
+        private System.Windows.Forms.Button buttonEPRIB_Generate;
+        private System.Windows.Forms.Button buttonEPIRB_Fields;
+        private System.Windows.Forms.TextBox textBoxEPRIB_Template;
+        private System.Windows.Forms.Button buttonEPIRB_Destination;
+        private System.Windows.Forms.TextBox textBoxEPRIB_Report;
+        private System.Windows.Forms.Button buttonEPIRB_Template;
+        private System.Windows.Forms.TextBox textBoxEPIRB_Destination;
+        private System.Windows.Forms.GroupBox groupBoxLimits;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.Button buttonSavelimits;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelHz;
+        private System.Windows.Forms.TextBox textBoxAIS_Reverse;
+        private System.Windows.Forms.TextBox textBoxAIS_Forward;
+        private System.Windows.Forms.TextBox textBoxCH70_Reverse;
+        private System.Windows.Forms.TextBox textBoxCH70_Forward;
+        private System.Windows.Forms.TextBox textBoxCH70_Delta;
+        private System.Windows.Forms.TextBox textBoxAIS_Delta;
+        private System.Windows.Forms.CheckBox checkUseLimits;
     }
 }
