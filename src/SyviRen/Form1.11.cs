@@ -1,12 +1,227 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace SyviRen
 {
     public partial class Form1 : Form
     {
+        /// <summary>
+        /// Shows the report of the unit group selected in listBoxUnitGroup. The type and index
+        /// lists run parallel to it; the group's records run from its start up to the next
+        /// group's start, or to the last record for the final group.
+        /// </summary>
         private void listBoxAIS_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxUnitGroup.SelectedIndex > -1)
+            {
+                listBoxUnitGroupType.SelectedIndex = listBoxUnitGroup.SelectedIndex;
+                listBoxUnitGroup_Index.SelectedIndex = listBoxUnitGroup.SelectedIndex;
+                int iStart = int.Parse(listBoxUnitGroup_Index.SelectedItem.ToString(), NumberStyles.Integer);
+                int iStop = listBoxRecords.Items.Count;
+                // The next group's start is read from the items, so the index list stays on this
+                // group for the Generate buttons.
+                if (listBoxUnitGroup_Index.SelectedIndex < listBoxUnitGroup_Index.Items.Count - 1)
+                {
+                    iStop = int.Parse(listBoxUnitGroup_Index.Items[listBoxUnitGroup_Index.SelectedIndex + 1].ToString(), NumberStyles.Integer);
+                }
+
+                string stType = listBoxUnitGroupType.SelectedItem.ToString();
+                textBox1.Clear();
+                labelNo_Data.Visible = false;
+                // The AIS Generate button serves AIS, AtoN, AIS-SART and EPIRB-AIS; the EPIRB one
+                // serves EPIRB-406 and EPIRB-AIS. The reports below may still change this.
+                groupBoxAIS_report.Visible = (stType == "AIS") || (stType == "AtoN") || (stType == "AIS-SART") || (stType == "EPIRB-AIS");
+                groupBoxEPIRB_Report.Visible = (stType == "EPIRB-406") || (stType == "EPIRB-AIS");
+
+                if ((stType == "AIS") || (stType == "AtoN"))
+                {
+                    Generate_AIS_Report(1);
+                }
+                else if (stType == "AIS-SART")
+                {
+                    Generate_AIS_SART_Report();
+                }
+                else if (stType == "EPIRB-AIS")
+                {
+                    Generate_EPIRB_AIS_Report(2);
+                }
+                else if (stType == "EPIRB-406")
+                {
+                    Generate_EPIRB_Report(iStart, iStop, 2);
+                }
+                else if (stType == "VHF")
+                {
+                    Generate_VHF_Report(iStart, iStop);
+                }
+                else if (stType == "MF/HF")
+                {
+                    Generate_MF_HF_Report(iStart, iStop);
+                }
+                else if (stType == "NAVTEX")
+                {
+                    Generate_NAVTEX_Report(iStart, iStop);
+                }
+                else if (stType == "TELEX")
+                {
+                    Generate_TELEX_Report(iStart, iStop);
+                    textBox1.Visible = true;
+                    groupBoxSaveResult.Visible = true;
+                }
+                else if (stType == "RADAR-SART")
+                {
+                    Generate_Beacon_RADAR_Report(iStart, iStop);
+                }
+                else
+                {
+                    listBoxOutput.Visible = false;
+                    textBox1.Visible = false;
+                    groupBoxSaveResult.Visible = false;
+                    labelNo_Data.Visible = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Merges records iStart..iSlut-1 (end exclusive) into one VHF summary. Each decode fills
+        /// only the slots of its own record: DSC and ATIS calls keyed by stUnit_Frq, receive
+        /// status by stReceiveStatus, deviation by stDeviationFrq and power by iPowerFrqDone. A
+        /// filled slot in a later record overwrites that slot; an empty one keeps it.
+        /// </summary>
+        private void Generate_VHF_Report(int iStart, int iSlut)
+        {
+            BusinessLayer.VHFDataDefinition VHFdatadefinition1, VHFdatadefinition2;
+
+            VHFdatadefinition1 = pVHF_Decode.VHFdatadefinition;
+            VHFdatadefinition2 = new BusinessLayer.VHFDataDefinition();
+            VHFdatadefinition2.Clear_All_Info();
+
+            listBoxOutput.Items.Clear();
+            listBoxOutput.Visible = false;
+            textBox1.Visible = false;
+            groupBoxSaveResult.Visible = false;
+
+            for (int i = iStart; i < iSlut; i++)
+            {
+                listBoxRecords.SelectedIndex = i;
+                pVHF_Decode.Decode_VHF_String(listBoxRecords.SelectedItem.ToString());
+                VHFdatadefinition2.VHF_Unit_No = VHFdatadefinition1.VHF_Unit_No;
+                VHFdatadefinition2.TestTime = VHFdatadefinition1.TestTime;
+                // Year 1 is the DateTime default, so only the first record sets the start time.
+                if (VHFdatadefinition2.StartTestTime.Year.ToString() == "1")
+                {
+                    VHFdatadefinition2.StartTestTime = VHFdatadefinition1.TestTime;
+                }
+
+                for (int i1 = 0; i1 < 15; i1++)
+                {
+                    if (VHFdatadefinition1.stUnit_Frq[i1] != "")
+                    {
+                        VHFdatadefinition2.stUnit_Frq[i1] = VHFdatadefinition1.stUnit_Frq[i1];
+                        VHFdatadefinition2.iDSC_Format[i1] = VHFdatadefinition1.iDSC_Format[i1];
+                        VHFdatadefinition2.iDSC_Category[i1] = VHFdatadefinition1.iDSC_Category[i1];
+                        VHFdatadefinition2.iDSC_1_Telecommand[i1] = VHFdatadefinition1.iDSC_1_Telecommand[i1];
+                        VHFdatadefinition2.iDSC_2_Telecommand[i1] = VHFdatadefinition1.iDSC_2_Telecommand[i1];
+                        VHFdatadefinition2.iDSC_NatureOfDistress[i1] = VHFdatadefinition1.iDSC_NatureOfDistress[i1];
+                        VHFdatadefinition2.iDSC_Sub_Communication[i1] = VHFdatadefinition1.iDSC_Sub_Communication[i1];
+                        VHFdatadefinition2.stDistressCoordinates[i1] = VHFdatadefinition1.stDistressCoordinates[i1];
+                        VHFdatadefinition2.stTimeUTC[i1] = VHFdatadefinition1.stTimeUTC[i1];
+                        VHFdatadefinition2.iDSC_EOS[i1] = VHFdatadefinition1.iDSC_EOS[i1];
+                        VHFdatadefinition2.iDSC_ECC[i1] = VHFdatadefinition1.iDSC_ECC[i1];
+                        VHFdatadefinition2.stDSC_Data[i1] = VHFdatadefinition1.stDSC_Data[i1];
+                        VHFdatadefinition2.stDSC_Type[i1] = VHFdatadefinition1.stDSC_Type[i1];
+                        VHFdatadefinition2.stDSC_STATUS[i1] = VHFdatadefinition1.stDSC_STATUS[i1];
+                        VHFdatadefinition2.D_DSCMMSI[i1] = VHFdatadefinition1.D_DSCMMSI[i1];
+                        VHFdatadefinition2.ui64SelfId_MMSI[i1] = VHFdatadefinition1.ui64SelfId_MMSI[i1];
+                        VHFdatadefinition2.ATIS_DSCMMSI[i1] = VHFdatadefinition1.ATIS_DSCMMSI[i1];
+                        VHFdatadefinition2.iDSC_Frequency[i1] = VHFdatadefinition1.iDSC_Frequency[i1];
+                        VHFdatadefinition2.iDSCForward[i1] = VHFdatadefinition1.iDSCForward[i1];
+                        VHFdatadefinition2.iDSCReverse[i1] = VHFdatadefinition1.iDSCReverse[i1];
+                        VHFdatadefinition2.iDSCVSWR[i1] = VHFdatadefinition1.iDSCVSWR[i1];
+                    }
+
+                    if (VHFdatadefinition1.stReceiveStatus[i1] != "")
+                    {
+                        VHFdatadefinition2.stReceiveStatus[i1] = VHFdatadefinition1.stReceiveStatus[i1];
+                        VHFdatadefinition2.stReceive_Frq[i1] = VHFdatadefinition1.stReceive_Frq[i1];
+                    }
+
+                    if (VHFdatadefinition1.stDeviationFrq[i1] != "")
+                    {
+                        VHFdatadefinition2.stDeviationFrq[i1] = VHFdatadefinition1.stDeviationFrq[i1];
+                        VHFdatadefinition2.iDeviation[i1] = VHFdatadefinition1.iDeviation[i1];
+                    }
+
+                    if (VHFdatadefinition1.iPowerFrqDone[i1] != 0)
+                    {
+                        VHFdatadefinition2.iPowerFrqDone[i1] = VHFdatadefinition1.iPowerFrqDone[i1];
+                        VHFdatadefinition2.stPower_Frq[i1] = VHFdatadefinition1.stPower_Frq[i1];
+                        VHFdatadefinition2.stLevel[i1] = VHFdatadefinition1.stLevel[i1];
+                        VHFdatadefinition2.iPowerForward[i1] = VHFdatadefinition1.iPowerForward[i1];
+                        VHFdatadefinition2.iPowerReverse[i1] = VHFdatadefinition1.iPowerReverse[i1];
+                        VHFdatadefinition2.iPowerVSWR[i1] = VHFdatadefinition1.iPowerVSWR[i1];
+                    }
+                }
+                textBox1.Visible = true;
+                groupBoxSaveResult.Visible = true;
+            }
+
+            textBox1.AppendText("VHF #" + VHFdatadefinition2.VHF_Unit_No + " Date/Time: " + VHFdatadefinition2.StartTestTime + Environment.NewLine + Environment.NewLine);
+            for (int i1 = 0; i1 < 15; i1++)
+            {
+                // Power is stored in tenths and VSWR in hundredths: 100 is 10 Watt, 150 is 1.5.
+                if (VHFdatadefinition2.iPowerFrqDone[i1] != 0)
+                {
+                    textBox1.AppendText("RF: " + VHFdatadefinition2.stPower_Frq[i1] + " Level: " + VHFdatadefinition2.stLevel[i1] + " Fwd.: " + (VHFdatadefinition2.iPowerForward[i1] / 10.0) +
+                        " Watt Rev.: " + (VHFdatadefinition2.iPowerReverse[i1] / 10.0) + " Watt VSWR: " + (VHFdatadefinition2.iPowerVSWR[i1] / 100.0) + Environment.NewLine + Environment.NewLine);
+                }
+
+                if (VHFdatadefinition2.stReceiveStatus[i1] != "")
+                {
+                    textBox1.AppendText(VHFdatadefinition2.stReceive_Frq[i1] + " Received: " + VHFdatadefinition2.stReceiveStatus[i1] + Environment.NewLine + Environment.NewLine);
+                }
+
+                if (VHFdatadefinition2.stDeviationFrq[i1] != "")
+                {
+                    textBox1.AppendText(VHFdatadefinition2.stDeviationFrq[i1] + " Deviation: " + (VHFdatadefinition2.iDeviation[i1] / 10.0) + " kHz" + Environment.NewLine + Environment.NewLine);
+                }
+
+                if (VHFdatadefinition2.stUnit_Frq[i1] != "")
+                {
+                    int iFormat = VHFdatadefinition2.iDSC_Format[i1];
+                    textBox1.AppendText("DSC Data: " + VHFdatadefinition2.stUnit_Frq[i1] + " RF: " + VHFdatadefinition2.iDSC_Frequency[i1] + " Status: " + VHFdatadefinition2.stDSC_STATUS[i1] + Environment.NewLine);
+                    textBox1.AppendText("Format: " + iFormat + "  " + pVHF_Decode.Get_Format_Text(iFormat) + Environment.NewLine);
+                    if (iFormat == 121)
+                    {
+                        textBox1.AppendText("ATIS ID: " + VHFdatadefinition2.ATIS_DSCMMSI[i1] + Environment.NewLine);
+                    }
+                    else if ((iFormat == 112) || (iFormat == 116))
+                    {
+                        if (iFormat == 116)
+                        {
+                            textBox1.AppendText("Category: " + VHFdatadefinition2.iDSC_Category[i1] + "  " + pVHF_Decode.Get_Category_Text(VHFdatadefinition2.iDSC_Category[i1]) + Environment.NewLine);
+                            textBox1.AppendText("Telecommand: " + VHFdatadefinition2.iDSC_1_Telecommand[i1] + "  " + pVHF_Decode.Get_FirstTelecommand_Text(VHFdatadefinition2.iDSC_1_Telecommand[i1]) + Environment.NewLine);
+                        }
+                        textBox1.AppendText("Distress ID: " + VHFdatadefinition2.ui64SelfId_MMSI[i1] + Environment.NewLine);
+                        textBox1.AppendText("Nature of distress: " + VHFdatadefinition2.iDSC_NatureOfDistress[i1] + "  " + pVHF_Decode.Get_NatureOfDistress_Text(VHFdatadefinition2.iDSC_NatureOfDistress[i1]) + Environment.NewLine);
+                        textBox1.AppendText("Coordinates: " + VHFdatadefinition2.stDistressCoordinates[i1] + " UTC: " + VHFdatadefinition2.stTimeUTC[i1] + " Sub.commu.: " + VHFdatadefinition2.iDSC_Sub_Communication[i1] + Environment.NewLine);
+                    }
+                    else
+                    {
+                        textBox1.AppendText("Address: " + VHFdatadefinition2.D_DSCMMSI[i1] + "  Self ID: " + VHFdatadefinition2.ui64SelfId_MMSI[i1] + Environment.NewLine);
+                        textBox1.AppendText("Category: " + VHFdatadefinition2.iDSC_Category[i1] + "  " + pVHF_Decode.Get_Category_Text(VHFdatadefinition2.iDSC_Category[i1]) + Environment.NewLine);
+                        textBox1.AppendText("1.telecommand: " + VHFdatadefinition2.iDSC_1_Telecommand[i1] + "  " + pVHF_Decode.Get_FirstTelecommand_Text(VHFdatadefinition2.iDSC_1_Telecommand[i1]) + Environment.NewLine);
+                        textBox1.AppendText("2.telecommand: " + VHFdatadefinition2.iDSC_2_Telecommand[i1] + "  " + pVHF_Decode.Get_SecondTelecommand_Text(VHFdatadefinition2.iDSC_2_Telecommand[i1]) + Environment.NewLine);
+                        textBox1.AppendText("Info: " + VHFdatadefinition2.stDSC_Data[i1] + " " + VHFdatadefinition2.stDSC_Type[i1] + Environment.NewLine);
+                    }
+                    textBox1.AppendText("EOS: " + VHFdatadefinition2.iDSC_EOS[i1] + "  " + pVHF_Decode.Get_EOScommand_Text(VHFdatadefinition2.iDSC_EOS[i1]) + "  ECC: " + VHFdatadefinition2.iDSC_ECC[i1] + Environment.NewLine);
+                    if (VHFdatadefinition2.iDSCForward[i1] > 0)
+                    {
+                        textBox1.AppendText("Fwd.: " + (VHFdatadefinition2.iDSCForward[i1] / 10.0) + " Watt Rev.: " + (VHFdatadefinition2.iDSCReverse[i1] / 10.0) + " Watt VSWR: " + (VHFdatadefinition2.iDSCVSWR[i1] / 100.0) + Environment.NewLine);
+                    }
+                    textBox1.AppendText(Environment.NewLine);
+                }
+            }
         }
     }
 }
