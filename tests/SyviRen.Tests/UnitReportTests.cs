@@ -1,0 +1,75 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyviRen.Tests
+{
+    /// <summary>Selecting a unit group shows its report; the VHF and EPIRB 406 merge rules.</summary>
+    public class UnitReportTests
+    {
+        // Test times 2026-11-14 10:30:15 and 11:45:00 in the box's packed BCD layout.
+        private const string T1 = "4181551126", T2 = "4628051126";
+        private static readonly DateTime Time1 = new DateTime(2026, 11, 14, 10, 30, 15), Time2 = new DateTime(2026, 11, 14, 11, 45, 0);
+
+        // VHF unit 1: RX on CH70 (status byte 1 = OK, 0 = Failed) and deviation 3 kHz on CH16.
+        private const string RxOk = "490701" + T1 + "01", RxFailed = "490701" + T2 + "00", Deviation = "4701" + T2 + "1E04";
+
+        // EPIRB unit 2: a short self-test 406 MHz message on 406,028 and on 406,037, and 121.5 MHz.
+        private const string Msg406 = "D04DB4123456789A025AF640";
+        private const string Epirb406a = "2B02" + T1 + Msg406 + "40602800" + "0800", Epirb406b = "2B02" + T2 + Msg406 + "40603700" + "0800";
+        private const string Epirb121 = "3102" + T1 + "00" + "313231353030" + "0000000" + "01F4" + "0";
+
+        /// <summary>Puts the records in as one unit group of the given type and selects it.</summary>
+        private static void SelectGroup(FormDriver driver, string stType, params string[] records)
+        {
+            ListBox group = driver.Get<ListBox>("listBoxUnitGroup");
+            group.Items.Clear();
+            driver.Get<ListBox>("listBoxUnitGroupType").Items.Clear();
+            driver.Get<ListBox>("listBoxUnitGroup_Index").Items.Clear();
+            driver.Get<ListBox>("listBoxRecords").Items.Clear();
+            driver.Get<ListBox>("listBoxRecords").Items.AddRange(records);
+            driver.Get<ListBox>("listBoxUnitGroupType").Items.Add(stType);
+            driver.Get<ListBox>("listBoxUnitGroup_Index").Items.Add("0");
+            group.Items.Add(stType);
+            group.SelectedIndex = 0;
+        }
+
+        [Fact]
+        public void VhfReportKeepsFirstStartTimeAndLastFilledSlots()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                SelectGroup(driver, "VHF", RxOk, Deviation, RxFailed);
+                string text = driver.Get<TextBox>("textBox1").Text;
+                Assert.Contains("VHF #1 Date/Time: " + Time1, text);
+                Assert.Contains("CH70-156.525 MHz Received: Failed", text);
+                Assert.DoesNotContain("Received: OK", text);
+                Assert.Contains("CH16-156.800 MHz Deviation: 3 kHz", text);
+            }
+        }
+
+        [Fact]
+        public void EpirbReportFillsFromLast406RecordAndKeeps121()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                SelectGroup(driver, "EPIRB-406", Epirb121, Epirb406a, Epirb406b);
+                TextBox text = driver.Get<TextBox>("textBox1");
+                Assert.Contains("EPRIB 121.5 MHz  RF: 121,500 kHz  Level: 500", text.Text);
+                Assert.Contains("Frequency: 406,028.00 MHz", text.Text);
+                Assert.Contains("Frequency: 406,037.00 MHz", text.Text);
+
+                driver.Call("Generate_EPIRB_Report", 0, 3, 3);
+                Assert.Contains("FREQUENCY 406,037.00 kHz", text.Text);
+                Assert.DoesNotContain("406,028", text.Text);
+                Assert.Contains("Frequency121MHz 121,500 kHz", text.Text);
+                Assert.Contains("TIMESTAMP " + Time2.ToLongTimeString(), text.Text);
+
+                // A new group starts from a cleared definition: no 121.5 MHz value is carried over.
+                driver.Call("Generate_EPIRB_Report", 1, 2, 3);
+                Assert.DoesNotContain("Frequency121MHz", text.Text);
+                Assert.Contains("HEXID 9B682468ACF1340", text.Text);
+            }
+        }
+    }
+}
