@@ -56,7 +56,9 @@ namespace SyviRen.Tests
             foreach (Form open in new List<Form>(OpenForms()))
             {
                 if (open == Form || !open.Modal) continue;
-                Dialogs.Add(open.Text + ": " + Texts(open));
+                // Mono's MessageBox draws its text instead of holding it in a control.
+                FieldInfo message = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                Dialogs.Add(open.Text + ": " + (message != null ? message.GetValue(open) + " " : "") + Texts(open));
                 if (OnDialog != null) OnDialog(open);
                 if (open.Visible) open.Close();
             }
