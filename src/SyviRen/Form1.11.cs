@@ -94,6 +94,7 @@ namespace SyviRen
 
             VHFdatadefinition1 = pVHF_Decode.VHFdatadefinition;
             VHFdatadefinition2 = new BusinessLayer.VHFDataDefinition();
+            BusinessLayer.AISDecodeFunctions AISDecodeFunctions1 = new BusinessLayer.AISDecodeFunctions();
             VHFdatadefinition2.Clear_All_Info();
 
             listBoxOutput.Items.Clear();
@@ -172,7 +173,7 @@ namespace SyviRen
                 // Power is stored in tenths and VSWR in hundredths: 100 is 10 Watt, 150 is 1.5.
                 if (VHFdatadefinition2.iPowerFrqDone[i1] != 0)
                 {
-                    textBox1.AppendText("RF: " + VHFdatadefinition2.stPower_Frq[i1] + " Level: " + VHFdatadefinition2.stLevel[i1] + " Fwd.: " + (VHFdatadefinition2.iPowerForward[i1] / 10.0) +
+                    textBox1.AppendText("Power " + VHFdatadefinition2.stPower_Frq[i1] + " Fwd.: " + (VHFdatadefinition2.iPowerForward[i1] / 10.0) +
                         " Watt Rev.: " + (VHFdatadefinition2.iPowerReverse[i1] / 10.0) + " Watt VSWR: " + (VHFdatadefinition2.iPowerVSWR[i1] / 100.0) + Environment.NewLine + Environment.NewLine);
                 }
 
@@ -189,7 +190,7 @@ namespace SyviRen
                 if (VHFdatadefinition2.stUnit_Frq[i1] != "")
                 {
                     int iFormat = VHFdatadefinition2.iDSC_Format[i1];
-                    textBox1.AppendText("DSC Data: " + VHFdatadefinition2.stUnit_Frq[i1] + " RF: " + VHFdatadefinition2.iDSC_Frequency[i1] + " Status: " + VHFdatadefinition2.stDSC_STATUS[i1] + Environment.NewLine);
+                    textBox1.AppendText("DSC Data: " + VHFdatadefinition2.stUnit_Frq[i1] + " RF: " + AISDecodeFunctions1.Freq_To_Text(VHFdatadefinition2.iDSC_Frequency[i1]) + " Status: " + VHFdatadefinition2.stDSC_STATUS[i1] + Environment.NewLine);
                     textBox1.AppendText("Format: " + iFormat + "  " + pVHF_Decode.Get_Format_Text(iFormat) + Environment.NewLine);
                     if (iFormat == 121)
                     {
