@@ -576,7 +576,7 @@ namespace SyviRen
                     MessageBoxV1 f2 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
                 }
             }
-            catch (IOException)
+            catch (Exception ex) when (ex is IOException || ex is System.Net.WebException)
             {
                 int popupleftoffset, popuptopoffset;
                 popupleftoffset = this.Left + 400;
