@@ -1,12 +1,79 @@
 using System;
 using System.Windows.Forms;
+using SyviRen.Stubs;
 using Xunit;
 
 namespace SyviRen.Tests
 {
     /// <summary>Selecting a unit group shows its report; the VHF and EPIRB 406 merge rules.</summary>
-    public class UnitReportTests
+    public class UnitReportTests : IDisposable
     {
+        public void Dispose()
+        {
+            ZensavioMKII.StatusWord = 0;
+        }
+
+        /// <summary>Get list with the access key set, then selects stored test iTest.</summary>
+        private static FormDriver SelectTest(int iTest)
+        {
+            ZensavioMKII.StatusWord = 0x4;
+            FormDriver driver = new FormDriver();
+            driver.Click("buttonGetData_Click");
+            driver.Get<ListBox>("listBoxHeaders").SelectedIndex = iTest;
+            return driver;
+        }
+
+        /// <summary>Selects the first unit group of the type, as a click in the unit list would.</summary>
+        private static int SelectUnit(FormDriver driver, string stType)
+        {
+            int iGroup = driver.Get<ListBox>("listBoxUnitGroupType").Items.IndexOf(stType);
+            driver.Get<ListBox>("listBoxUnitGroup").SelectedIndex = iGroup;
+            return iGroup;
+        }
+
+        [Theory]
+        [InlineData(0, "AIS", "MMSI:         219012345", true, false)]
+        [InlineData(0, "VHF", "DSC Data: CH70-156.525 MHz RF: 156.525,2 MHz Status: Ok", false, false)]
+        [InlineData(0, "MF/HF", "2.1875 MHz DSC Received: OK", false, false)]
+        [InlineData(0, "NAVTEX", " 518 kHz Received: OK", false, false)]
+        [InlineData(0, "TELEX", " 16695 kHz Received: Failed", false, false)]
+        [InlineData(1, "EPIRB-AIS", "Beacon MMSI: 974031234", false, true)]
+        [InlineData(1, "EPIRB-406", "HEXID: A028D40A05534D1", false, true)]
+        [InlineData(1, "AIS-SART", "Beacon MMSI: 970115678", true, false)]
+        [InlineData(1, "RADAR-SART", "RF: 9.415 GHz  Level: 072", false, false)]
+        [InlineData(2, "AtoN", "Name: LANGBANKE N", true, false)]
+        public void SelectingAUnitShowsItsReport(int iTest, string stType, string stDecoded, bool bAisBox, bool bEpirbBox)
+        {
+            using (FormDriver driver = SelectTest(iTest))
+            {
+                int iGroup = SelectUnit(driver, stType);
+                Assert.Contains(stDecoded, driver.Get<TextBox>("textBox1").Text);
+                Assert.True(driver.Get<TextBox>("textBox1").Visible);
+                Assert.False(driver.Get<Label>("labelNo_Data").Visible);
+                Assert.Equal(bAisBox, driver.Get<GroupBox>("groupBoxAIS_report").Visible);
+                Assert.Equal(bEpirbBox, driver.Get<GroupBox>("groupBoxEPIRB_Report").Visible);
+                // Generate_AIS_Report moves the index list on by itself; the other reports leave it
+                // on the group for the Generate buttons.
+                if (!bAisBox)
+                {
+                    Assert.Equal(iGroup, driver.Get<ListBox>("listBoxUnitGroup_Index").SelectedIndex);
+                }
+            }
+        }
+
+        [Fact]
+        public void FrequencyCheckGroupShowsNoDataForReport()
+        {
+            using (FormDriver driver = SelectTest(2))
+            {
+                SelectUnit(driver, "AtoN");
+                SelectUnit(driver, "FRQ");
+                Assert.True(driver.Get<Label>("labelNo_Data").Visible);
+                Assert.Equal("No data for report", driver.Get<Label>("labelNo_Data").Text);
+                Assert.False(driver.Get<TextBox>("textBox1").Visible);
+            }
+        }
+
         // Test times 2026-11-14 10:30:15 and 11:45:00 in the box's packed BCD layout.
         private const string T1 = "4181551126", T2 = "4628051126";
         private static readonly DateTime Time1 = new DateTime(2026, 11, 14, 10, 30, 15), Time2 = new DateTime(2026, 11, 14, 11, 45, 0);
