@@ -64,7 +64,7 @@ namespace BusinessLayer
                 AIS_Def.iNavigationalStatus = ((int.Parse(AIS_Hex_Data.Substring(25, 2), System.Globalization.NumberStyles.HexNumber) / 4) & 0x0F);
                 AIS_Def.RateOfTurn = ((int.Parse(AIS_Hex_Data.Substring(26, 3), System.Globalization.NumberStyles.HexNumber) / 4) & 0xFF);
                 AIS_Def.SpeedOverGround = ((int.Parse(AIS_Hex_Data.Substring(28, 3), System.Globalization.NumberStyles.HexNumber)) & 0x3FF);
-                AIS_Def.PositionalAccuracy = ((int.Parse(AIS_Hex_Data.Substring(30, 1), System.Globalization.NumberStyles.HexNumber) / 8) & 0x01);
+                AIS_Def.PositionalAccuracy = ((int.Parse(AIS_Hex_Data.Substring(31, 1), System.Globalization.NumberStyles.HexNumber) / 8) & 0x01);
                 // Nine hex characters give 36 bits. Dividing by 8 drops three trailing bits, and
                 // the mask keeps the 28-bit longitude that Calculate_Longitude expects.
                 AIS_Def.PositionLongitude = (int)((long.Parse(AIS_Hex_Data.Substring(30, 9), System.Globalization.NumberStyles.HexNumber) / 8) & 0x0FFFFFFF);
@@ -122,7 +122,7 @@ namespace BusinessLayer
                 // every offset here sits one hex character earlier than the matching field for
                 // types 1 to 3.
                 AIS_Def.SpeedOverGround = ((int.Parse(AIS_Hex_Data.Substring(27, 3), System.Globalization.NumberStyles.HexNumber)) & 0x3FF);
-                AIS_Def.PositionalAccuracy = ((int.Parse(AIS_Hex_Data.Substring(29, 1), System.Globalization.NumberStyles.HexNumber) / 8) & 0x01);
+                AIS_Def.PositionalAccuracy = ((int.Parse(AIS_Hex_Data.Substring(30, 1), System.Globalization.NumberStyles.HexNumber) / 8) & 0x01);
                 AIS_Def.PositionLongitude = (int)((long.Parse(AIS_Hex_Data.Substring(29, 9), System.Globalization.NumberStyles.HexNumber) / 8) & 0x0FFFFFFF);
                 AIS_Def.PositionLatitude = (int)((long.Parse(AIS_Hex_Data.Substring(37, 7), System.Globalization.NumberStyles.HexNumber)) & 0x7FFFFFF);
                 AIS_Def.CourseOverGround = (int.Parse(AIS_Hex_Data.Substring(44, 3), System.Globalization.NumberStyles.HexNumber) & 0xFFF);
@@ -537,7 +537,7 @@ namespace BusinessLayer
                 // Ship dimensions A to D are packed into one 30-bit value. Length is A + B and
                 // beam is C + D.
                 ui64_Temp = int.Parse(AIS_Hex_Data.Substring(76, 8), System.Globalization.NumberStyles.HexNumber) / 4;
-                AIS_Def.ShipDimensionA = (((int)ui64_Temp) & 0x3FC00000) >> 21;
+                AIS_Def.ShipDimensionA = (((int)ui64_Temp) & 0x3FE00000) >> 21;
                 AIS_Def.ShipDimensionB = (((int)ui64_Temp) & 0x001FF000) >> 12;
                 AIS_Def.ShipDimensionC = (((int)ui64_Temp) & 0x00000FC0) >> 6;
                 AIS_Def.ShipDimensionD = (((int)ui64_Temp) & 0x0000003F);
@@ -684,7 +684,7 @@ namespace BusinessLayer
                         AIS_Def.CallSign = AIS_Def.CallSign.Substring(0, AIS_Def.CallSign.Length - 1);
                     }
                     ui64_Temp = int.Parse(AIS_Hex_Data.Substring(49, 8), System.Globalization.NumberStyles.HexNumber) / 4;
-                    AIS_Def.ShipDimensionA = (((int)ui64_Temp) & 0x3FC00000) >> 21;
+                    AIS_Def.ShipDimensionA = (((int)ui64_Temp) & 0x3FE00000) >> 21;
                     AIS_Def.ShipDimensionB = (((int)ui64_Temp) & 0x001FF000) >> 12;
                     AIS_Def.ShipDimensionC = (((int)ui64_Temp) & 0x00000FC0) >> 6;
                     AIS_Def.ShipDimensionD = (((int)ui64_Temp) & 0x0000003F);
@@ -735,7 +735,7 @@ namespace BusinessLayer
                 AIS_Def.PositionLongitude = (int)(long.Parse(AIS_Hex_Data.Substring(56, 8), System.Globalization.NumberStyles.HexNumber) & 0x0FFFFFFF);
                 AIS_Def.PositionLatitude = (int)(long.Parse(AIS_Hex_Data.Substring(64, 7), System.Globalization.NumberStyles.HexNumber) / 2 & 0x07FFFFFF);
                 ui64_Temp = int.Parse(AIS_Hex_Data.Substring(71, 8), System.Globalization.NumberStyles.HexNumber) / 8 & 0x3FFFFFFF;
-                AIS_Def.ShipDimensionA = ((int)ui64_Temp & 0x3FC00000) >> 21;
+                AIS_Def.ShipDimensionA = ((int)ui64_Temp & 0x3FE00000) >> 21;
                 AIS_Def.ShipDimensionB = ((int)ui64_Temp & 0x001FF000) >> 12;
                 AIS_Def.ShipDimensionC = ((int)ui64_Temp & 0x00000FC0) >> 6;
                 AIS_Def.ShipDimensionD = ((int)ui64_Temp & 0x0000003F);

@@ -1767,13 +1767,13 @@ namespace BusinessLayer
             }
 
             // Shifts the bits down by two so that the field starts at index 0, and keeps an
-            // unshifted-index copy in BCH_Test. Positions past 26 are cleared so that they can
+            // unshifted-index copy in BCH_Test. Positions from 26 on are cleared so that they can
             // hold the remainder.
             for (int tr = 2; tr < 40; tr++)
             {
                 BCH_Test[tr - 2] = EPIRBBitdata[tr];
                 EPIRBBitdata[tr - 2] = EPIRBBitdata[tr];
-                if (tr > 28)
+                if (tr >= 28)
                     EPIRBBitdata[tr - 2] = 0;
             }
 
