@@ -20,10 +20,12 @@ namespace SyviRen
             labelMessage.Text = message;
             buttonOK.Text = "OK";
             buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Location = new Point(110, 60);
+            // Wide enough for the whole message, 300 at the least.
+            int iWidth = Math.Max(300, labelMessage.PreferredWidth + 40);
+            buttonOK.Location = new Point((iWidth - buttonOK.Width) / 2, 60);
 
             this.Text = caption;
-            this.ClientSize = new Size(300, 100);
+            this.ClientSize = new Size(iWidth, 100);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
