@@ -576,7 +576,18 @@ namespace SyviRen
                     MessageBoxV1 f2 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
                 }
             }
-            catch (Exception ex) when (ex is IOException || ex is System.Net.WebException)
+            catch (System.Net.WebException)
+            {
+                // The host answered the ping but the file could not be had: not reachable.
+                if (iok == 1)
+                {
+                    int popupleftoffset, popuptopoffset;
+                    popupleftoffset = this.Left + 400;
+                    popuptopoffset = this.Top + 200;
+                    MessageBoxV1 f0 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
+                }
+            }
+            catch (IOException)
             {
                 int popupleftoffset, popuptopoffset;
                 popupleftoffset = this.Left + 400;

@@ -65,5 +65,19 @@ namespace SyviRen.Tests
                 Assert.Equal(new[] { "ZENSAVIO PC Report update check.: ZENSAVIO PC Report is up to date. OK " }, driver.Dialogs);
             }
         }
+
+        [Fact]
+        public void CheckForUpdatesReportsAFailedDownloadOnlyWhenAsked()
+        {
+            // The host answers, but serves no version file.
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Dialogs.Clear();
+                driver.Call("checkForUpdates", 0);
+                Assert.Empty(driver.Dialogs);
+                driver.Click("checkForUpdatesToolStripMenuItem_Click");
+                Assert.Equal(new[] { "ZENSAVIO PC Report update check.: Problem connecting to www.product-updates.example OK " }, driver.Dialogs);
+            }
+        }
     }
 }
