@@ -66,10 +66,12 @@ namespace SyviRen
                 for (int i = 0; i < stRecords.Length; i++)
                 {
                     pHeader_Decode.Decode_String(stRecords[i]);
-                    if (pHeader_Decode.Header_Definition.stGroup_type != stGroupType || pHeader_Decode.Header_Definition.Unit_No != iUnitNo)
+                    // The unit number is the low five bits; the bits above flag an AIS station's or a
+                    // TX check's record of the same unit.
+                    if (pHeader_Decode.Header_Definition.stGroup_type != stGroupType || (pHeader_Decode.Header_Definition.Unit_No & 0x1F) != iUnitNo)
                     {
                         stGroupType = pHeader_Decode.Header_Definition.stGroup_type;
-                        iUnitNo = pHeader_Decode.Header_Definition.Unit_No;
+                        iUnitNo = pHeader_Decode.Header_Definition.Unit_No & 0x1F;
                         listBoxUnitGroup.Items.Add(pHeader_Decode.Header_Definition.stHeader);
                         listBoxUnitGroup_Index.Items.Add(i.ToString());
                         listBoxUnitGroupType.Items.Add(stGroupType);

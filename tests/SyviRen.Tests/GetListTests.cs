@@ -82,6 +82,11 @@ namespace SyviRen.Tests
                 Assert.Equal(new[] { "0", "4", "8", "10", "18" }, Items(driver, "listBoxUnitGroup_Index"));
                 Assert.Equal(new[] { "EPIRB-AIS", "EPIRB-406", "EPIRB-406", "AIS-SART", "RADAR-SART" }, Items(driver, "listBoxUnitGroupType"));
                 Assert.StartsWith("EPIRB 406 MHz #7 ", Items(driver, "listBoxUnitGroup")[2]);
+
+                // Test 1: the AIS unit's VTS record (unit byte 0x91) stays in the group of AIS #1 (0x11).
+                driver.Get<ListBox>("listBoxHeaders").SelectedIndex = 0;
+                Assert.Equal(new[] { "0", "6", "13", "33", "36" }, Items(driver, "listBoxUnitGroup_Index"));
+                Assert.Equal(new[] { "AIS", "VHF", "MF/HF", "NAVTEX", "TELEX" }, Items(driver, "listBoxUnitGroupType"));
             }
         }
 
