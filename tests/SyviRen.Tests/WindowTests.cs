@@ -53,11 +53,13 @@ namespace SyviRen.Tests
         [Fact]
         public void SaveWritesTheReportTextToTheChosenFile()
         {
-            string file = Path.Combine(Path.GetTempPath(), "syviren-report.txt");
-            File.Delete(file);
+            // An empty folder: Mono's file dialog makes no thumbnails there, which can hang its Save.
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string file = Path.Combine(Directory.CreateDirectory(folder).FullName, "report.txt");
             using (FormDriver driver = new FormDriver())
             {
                 driver.Get<TextBox>("textBox1").Text = "VHF #3 report";
+                driver.Get<SaveFileDialog>("saveFileDialog1").InitialDirectory = folder;
                 // Types the name into the file dialog and presses its Save button.
                 driver.OnDialog = dialog =>
                 {
@@ -74,6 +76,7 @@ namespace SyviRen.Tests
                 Assert.Equal(file, driver.Get<TextBox>("textBoxReportName").Text);
             }
             Assert.Equal("VHF #3 report", File.ReadAllText(file));
+            Directory.Delete(folder, true);
         }
     }
 }
