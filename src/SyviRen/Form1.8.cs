@@ -694,7 +694,7 @@ namespace SyviRen
         private void setLimitsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Limits are reloaded from the config file before the panel opens, so edits that were
-            // never saved are dropped. Cancel only hides the panel.
+            // never saved are dropped. Cancel hides the panel and shows the unit list again.
             getSettings_Data();
             listBoxUnitGroup.Visible = false;
             groupBoxLimits.Visible = true;
@@ -703,6 +703,7 @@ namespace SyviRen
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             this.groupBoxLimits.Visible = false;
+            this.listBoxUnitGroup.Visible = true;
         }
 
         private void buttonSavelimits_Click(object sender, EventArgs e)

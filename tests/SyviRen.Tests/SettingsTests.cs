@@ -63,6 +63,7 @@ namespace SyviRen.Tests
                 delta.Text = "5000";
                 driver.Click("buttonCancel_Click");
                 Assert.False(driver.Get<GroupBox>("groupBoxLimits").Visible);
+                Assert.True(driver.Get<ListBox>("listBoxUnitGroup").Visible);
                 driver.Click("setLimitsToolStripMenuItem_Click");
                 Assert.Equal("6000", delta.Text);
                 delta.Text = "5000";
