@@ -11,7 +11,7 @@ namespace BusinessLayer
         /// </summary>
         readonly string[] Ascii_Values = new string[] {"@","A","B","C","D","E","F","G","H","I","J","K","L","M",
 "N","O","P","Q","R","S","T","U","V","W","X","Y","Z","[","\\","]","^","_"," ","!",Dobbelt.ToString(),"#","$","%",
-"&","`","(",")","*","+",",","-",".","/","0","1","2","3","4","5","6","7","8","9",":",";","<","=",">","?"};
+"&","'","(",")","*","+",",","-",".","/","0","1","2","3","4","5","6","7","8","9",":",";","<","=",">","?"};
         /// <summary>
         /// Static so the initializer of the instance array above can read it.
         /// </summary>
@@ -44,7 +44,7 @@ namespace BusinessLayer
             ICH70UTCMonth = int.Parse(st_Test_Time, System.Globalization.NumberStyles.Integer);
             // Year is BCD too and only two digits, so it is always placed in 2000-2099; 0x24
             // becomes 2024.
-            st_Test_Time = "20"+string.Format("{0,2:X}", ICH70UTCYear);
+            st_Test_Time = "20"+string.Format("{0:X2}", ICH70UTCYear);
             ICH70UTCYear = int.Parse(st_Test_Time, System.Globalization.NumberStyles.Integer);
 
             // Throws if the BCD values give an impossible date or time, such as month 0 or day 0
@@ -104,11 +104,10 @@ namespace BusinessLayer
         }
         public string RemoveDummyChrFromEndOfString(string InputString)
         {
-            // Collapses runs of the padding "@" down to a single "@"; one "@" is left behind, not
-            // removed.
-            while (InputString.Contains("@@"))
+            // Removes the padding "@" characters at the end; an "@" inside the text stays.
+            while (InputString.EndsWith("@"))
             {
-                InputString = InputString.Replace("@@", "@");
+                InputString = InputString.Substring(0, InputString.Length - 1);
             }
             return InputString;
         }

@@ -252,7 +252,7 @@ namespace BusinessLayer
                 // string.
                 AIS_Def.intMsg8_Length = (int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 4), System.Globalization.NumberStyles.HexNumber)) >> 3;
                 _AIS8_Pointer = _AIS8_Pointer + 3;
-                AIS_Def.intMsg8_Beam = (int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 3), System.Globalization.NumberStyles.HexNumber)) >> 1;
+                AIS_Def.intMsg8_Beam = ((int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 3), System.Globalization.NumberStyles.HexNumber)) >> 1) & 0x3FF;
                 _AIS8_Pointer = _AIS8_Pointer + 2;
                 AIS_Def.intMsg8_Type = ((int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 5), System.Globalization.NumberStyles.HexNumber)) >> 3) & 0x3FFF;
                 _AIS8_Pointer = _AIS8_Pointer + 4;
@@ -260,7 +260,7 @@ namespace BusinessLayer
                 _AIS8_Pointer = _AIS8_Pointer + 1;
                 AIS_Def.intMsg8_Draught = ((int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 3), System.Globalization.NumberStyles.HexNumber)) >> 1);
                 _AIS8_Pointer = _AIS8_Pointer + 2;
-                AIS_Def.intMsg8_Load = ((int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 2), System.Globalization.NumberStyles.HexNumber)) >> 3) & 2;
+                AIS_Def.intMsg8_Load = ((int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 2), System.Globalization.NumberStyles.HexNumber)) >> 3) & 3;
                 _AIS8_Pointer = _AIS8_Pointer + 1;
                 AIS_Def.intMsg8_Quality = (int.Parse(AIS_Hex_Data.Substring(_AIS8_Pointer, 1), System.Globalization.NumberStyles.HexNumber)) & 0x7;
 
@@ -562,7 +562,7 @@ namespace BusinessLayer
                     }
                     // Every "@" is removed from the destination, not just trailing ones, so
                     // padding inside the text disappears too.
-                    while (AIS_Def.Destination.IndexOf("@") > 0)
+                    while (AIS_Def.Destination.IndexOf("@") >= 0)
                     {
                         AIS_Def.Destination = AIS_Def.Destination.Replace("@", "");
                     }
@@ -731,7 +731,7 @@ namespace BusinessLayer
                     AIS_Def.NameOfAton = AIS_Def.NameOfAton + clAISDecodeFunction.GET_6_BIT_ASCII(_Int_Temp);
                 }
                 AIS_Def.NameOfAton = AIS_Def.NameOfAton.Substring(0, 20);
-                AIS_Def.PositionalAccuracy = (int)(long.Parse(AIS_Hex_Data.Substring(55, 1), System.Globalization.NumberStyles.HexNumber) & 0x01);
+                AIS_Def.PositionalAccuracy = (int)(long.Parse(AIS_Hex_Data.Substring(56, 1), System.Globalization.NumberStyles.HexNumber) & 0x01);
                 AIS_Def.PositionLongitude = (int)(long.Parse(AIS_Hex_Data.Substring(56, 8), System.Globalization.NumberStyles.HexNumber) & 0x0FFFFFFF);
                 AIS_Def.PositionLatitude = (int)(long.Parse(AIS_Hex_Data.Substring(64, 7), System.Globalization.NumberStyles.HexNumber) / 2 & 0x07FFFFFF);
                 ui64_Temp = int.Parse(AIS_Hex_Data.Substring(71, 8), System.Globalization.NumberStyles.HexNumber) / 8 & 0x3FFFFFFF;
@@ -824,6 +824,7 @@ namespace BusinessLayer
 
 
             AIS_Def.ui64DSCMMSI = 0;
+            AIS_Def.D_DSCMMSI = 0;
             AIS_Def.AIS_VTS_Unit_No = clAISDecodeFunction.Get_Unit_No(DSC_Hex_Data);
             for (int _ii = 22; _ii < 32; _ii += 2)
             {

@@ -212,6 +212,7 @@ namespace BusinessLayer
 			// StartTestTime, the test-time fields, the *_Ref and delta fields, the min/max limits,
 			// ShipsLength, ShipsBeam and the MFHF frequencies are not reset here, so they keep
 			// their previous values.
+			AIS_Msg_Type = 0;
 			VTSFormat = 0;
 			iVTSCategory = 0;
 			iVTSCommand = 0;
@@ -233,6 +234,7 @@ namespace BusinessLayer
 			stDSC_MMSI = "";
             ui64DSCMMSI = 0U;
 			D_DSC_MMSI = "";
+			DestinationID = "";
             D_DSCMMSI = 0U;
 			VTS_EOS = 0;
 			VTS_ECC = 0;
@@ -254,6 +256,10 @@ namespace BusinessLayer
 			TrueHeading = 512;//Heading not available (512)
 			TimeStamp = 63;//TimeStamp not available (63)
 			PositionalAccuracy = 0;
+			RAIM_flag = 0;
+			CommunicationState = 0;
+			SpecialManoeuvreindicator = 0;
+			AIS_Versions_Indicator = 0;
 			AIS_Type_Of_Aton = 0;
 			TypeOfElectronicPositionDevice = 0;
 			CallSign = "";

@@ -250,10 +250,10 @@ namespace BusinessLayer
 
             //Get Header
 
+            // Set again, since the "#U" reply may already have ended with "$0" and cleared it.
+            TransferringData = true;
             Tx_Buf = "$Ra11" + (char)end;
             TestBoxPort.SendToComPort(Tx_Buf);
-            // TransferringData is not set to true again here. If the "#U" reply already held "$0",
-            // this loop ends at once and the header reply is not waited for.
             loop_count = 10;
             while (TransferringData && loop_count > 0)
             {
@@ -442,6 +442,10 @@ namespace BusinessLayer
             {
                 // The port is closed if reading it throws UnauthorizedAccessException.
                 TestBoxPort.sp.Close();
+            }
+            catch (InvalidOperationException)
+            {
+                // The port was closed while the data arrived; the late data is dropped.
             }
         }
 

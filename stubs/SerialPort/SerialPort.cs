@@ -69,6 +69,7 @@ namespace System.IO.Ports
 
         public string ReadExisting()
         {
+            if (!IsOpen) throw new InvalidOperationException("The port is closed.");
             lock (oEventLock)
             {
                 string stData = stReceived;

@@ -78,11 +78,9 @@ namespace SyviRen.Stubs
 
         private string Answer(string stCmd)
         {
-            // The serial number comes alone, with no "$0" line.
-            if (stCmd == "#U") return stSerial + "\r\n";
-
             StringBuilder sbReply = new StringBuilder();
-            if (stCmd == "$I") sbReply.Append("$ZENSAVIO MKII\r\n");
+            if (stCmd == "#U") sbReply.Append(stSerial + "\r\n");
+            else if (stCmd == "$I") sbReply.Append("$ZENSAVIO MKII\r\n");
             else if (stCmd == "#L") sbReply.Append("$L" + StatusWord.ToString("X4") + "\r\n");
             else if (stCmd == "#D") sbReply.Append("$" + stCalDue + "\r\n");
             else if (stCmd == "$Ra11" || stCmd == "$RA" || stCmd.StartsWith("$Rx"))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using SyviRen.Stubs;
 using Xunit;
@@ -106,6 +107,17 @@ namespace SyviRen.Tests
             List<string> expected = new List<string>();
             foreach (List<string> test in StoredTests()) expected.Add(test[0] + " 10234");
             Assert.Equal(expected.ToArray(), new BusinessLayer.TestBoxFormInteractor().FindConnectedTestBoxAndGetHeaders());
+        }
+
+        [Fact]
+        public void DataArrivingAfterThePortClosedIsDropped()
+        {
+            // The serial event comes after the port was closed: the handler drops the data instead
+            // of throwing on the event thread.
+            BusinessLayer.TestBoxFormInteractor interactor = new BusinessLayer.TestBoxFormInteractor();
+            typeof(BusinessLayer.TestBoxFormInteractor).GetMethod("port_DataReceived_1", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(interactor, new object[] { interactor.TestBoxPort.sp, null });
+            Assert.Equal("", interactor.DataReceivedFromTestbox);
         }
 
         [Fact]
