@@ -158,7 +158,9 @@ namespace SyviRen
                     {
                         textBox1.Text = textBox1.Text + "Format: " + MFHFdatadefinition2.iDSC_Format[i1]+"   " + pVHF_Decode.Get_Format_Text(MFHFdatadefinition2.iDSC_Format[i1]);
                         textBox1.AppendText(Environment.NewLine);
-                        textBox1.Text = textBox1.Text + "TX ID: " + MFHFdatadefinition2.ui64SelfId_MMSI[i1];
+                        // A distress relay: the decoder keeps the relaying station's own ID in
+                        // D_DSCMMSI and the distressed vessel's ID in ui64SelfId_MMSI.
+                        textBox1.Text = textBox1.Text + "TX ID: " + MFHFdatadefinition2.D_DSCMMSI[i1];
                         textBox1.AppendText(Environment.NewLine);
                         textBox1.Text = textBox1.Text + "Nature of distress: " + MFHFdatadefinition2.iDSC_NatureOfDistress[i1] + "  " + pVHF_Decode.Get_NatureOfDistress_Text(MFHFdatadefinition2.iDSC_NatureOfDistress[i1]);
                         textBox1.AppendText(Environment.NewLine);

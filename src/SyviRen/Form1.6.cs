@@ -239,9 +239,8 @@ namespace SyviRen
                 if (checkBoxDebugInfo.Checked == true)
                     textBox1.AppendText("  Level: " + pNewAisData.AIS2_Level.ToString());
                 textBox1.AppendText(Environment.NewLine);
-                // Substring(0, 3) throws if the MMSI has fewer than three digits, for example when
-                // no AIS record of the unit was accepted.
-                if (pNewAisData.AIS_MMSI_Number.ToString().Substring(0, 3) == "974")
+                // The MMSI stays 0 when no AIS record of the unit was accepted.
+                if (pNewAisData.AIS_MMSI_Number.ToString().StartsWith("974"))
                     textBox1.AppendText("AIS message received: " + pNewAisData.intAIS_SART_MsgCount + " packages.");
                 else
                     textBox1.AppendText("AIS message received: " + pNewAisData.intAIS_SART_MsgCount + " of 8 packages.");
@@ -251,8 +250,9 @@ namespace SyviRen
                 textBox1.Visible = true;
                 groupBoxSaveResult.Visible = true;
 
-                // Here on an EPIRB_AIS beacon; Should decode the EPIRB packet also;
-                if (pNewAisData.AIS_MMSI_Number.ToString().Substring(0, 3) == "974")
+                // Here on an EPIRB_AIS beacon; Should decode the EPIRB packet also; the last unit
+                // in the list has no next range to read it from.
+                if (pNewAisData.AIS_MMSI_Number.ToString().StartsWith("974") && (intDatNextStartNo < listBoxRecords.Items.Count))
                 {
                     // An EPIRB-AIS unit also sends 406 MHz / 121.5 MHz records, which are read
                     // from the start of the next unit's range.
@@ -282,8 +282,8 @@ namespace SyviRen
                     groupBoxEPIRB_Report.Visible = false;
                     // Set the connection between listBoxUnitGroup and listBoxGroupIndex;
                     listBoxUnitGroup_Index.SelectedIndex = listBoxUnitGroup.SelectedIndex;
-                    // Now decode EPIRB messages;
-                    pEPIRB_Decode.InputEPIRBdata(listBoxRecords.SelectedItem.ToString());
+                    // Now decode EPIRB messages; the first one starts the next range.
+                    pEPIRB_Decode.InputEPIRBdata(listBoxRecords.Items[iStartDat].ToString());
                     pEPIRB_Data.TestTime = pEPIRB_Decode.Get_Test_time();
                     // The EPIRB part is shown only when the low four bits of the decoded unit
                     // number match the AIS unit number. The numbers are compared as strings.
@@ -292,8 +292,6 @@ namespace SyviRen
                         // Assigning Text directly, unlike AppendText, rebuilds the whole contents.
                         textBox1.Text = textBox1.Text + "EPIRB 406 - ";
                         textBox2.Visible = false; // Clear EPIRB 406;
-                        // Running this loop past the end of listBoxRecords makes the selection
-                        // assignment throw.
                         for (int i = iStartDat; i < iEndDat; i++)
                         {
                             listBoxRecords.SelectedIndex = i;

@@ -288,7 +288,7 @@ public partial class Form1 : Form
                     }
                     textBox1.AppendText(Environment.NewLine);
 
-                    if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "974")
+                    if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().StartsWith("974"))
                     {
                         textBox1.AppendText("AIS message received: " + AISFix_DataDefinitions.intAIS_SART_MsgCount + " packages.");
                     }
@@ -305,7 +305,7 @@ public partial class Form1 : Form
 
                     // Only EPIRB-AIS units (MMSI starting with 974) go on to the 406 MHz and 121.5
                     // MHz part.
-                    if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "974")
+                    if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().StartsWith("974"))
                     {
                         textBox1.AppendText(Environment.NewLine);
 

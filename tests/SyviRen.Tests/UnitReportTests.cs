@@ -101,6 +101,71 @@ namespace SyviRen.Tests
             group.SelectedIndex = 0;
         }
 
+        // MF/HF unit 3 on 2187.5 kHz: an all-ships distress relay (format 116) from 219012345 for 257123456.
+        private const string Relay116 = "0103" + T1 + "1900" + "7474" + "70" + "155A0C2232" + "70" + "1947172D3C" + "6B" + "0536000C23" + "090C" + "6D" + "7F43" + "16151785006000020013";
+
+        [Fact]
+        public void MfHfDistressRelayShowsTransmitterAndDistressedVessel()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                SelectGroup(driver, "MF/HF", Relay116);
+                string text = driver.Get<TextBox>("textBox1").Text;
+                Assert.Contains("TX ID: 2190123450", text);
+                Assert.Contains("Distress ID: 2571234560", text);
+            }
+        }
+
+        // An AIS-SART position report (unit 8, under test) whose MMSI was never set: it is sent as 0.
+        private const string SartMmsi0 = "36884E14395126150400000003E0000839A0261FDB780E10FFA800001001619752088000000000";
+
+        [Theory]
+        // Generate_AIS_SART_Report.
+        [InlineData("AIS-SART")]
+        // Generate_EPIRB_AIS_Report, whose MMSI also stays 0 without a message 1, 2, 3, 12 or 14.
+        [InlineData("EPIRB-AIS")]
+        public void BeaconReportWithMmsiZeroIsShown(string stType)
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                SelectGroup(driver, stType, SartMmsi0);
+                Assert.Contains("AIS message received: 1 of 8 packages.", driver.Get<TextBox>("textBox1").Text);
+            }
+        }
+
+        // EPIRB-AIS unit 6 (MMSI 974031234), from the box's test 2.
+        private const string EpirbAis6 = "35864E010951261504E83A260BE00008399E641FDB8ACE10FF9400000101619748090000000000";
+
+        /// <summary>
+        /// The AIS-SART report's own EPIRB-AIS part reads the record that starts the next group, if
+        /// any, and shows it only when it is of the same unit. The unit list takes an EPIRB-AIS unit
+        /// to Generate_EPIRB_AIS_Report, so it is called here.
+        /// </summary>
+        [Theory]
+        // The unit is the last group.
+        [InlineData(null, false)]
+        // The next group is EPIRB 406 unit 7.
+        [InlineData("2B074E08695126D08DB2030390378195F2D9F7A9E563F3040603691296", false)]
+        // The next group is the unit's own 121.5 MHz record.
+        [InlineData("31064E0389512600313231353031323030001F4000", true)]
+        public void SartReportTakesOnlyTheUnitsOwnNextEpirbRecord(string stNext, bool bShown)
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                SelectGroup(driver, "EPIRB-AIS", EpirbAis6);
+                if (stNext != null)
+                {
+                    driver.Get<ListBox>("listBoxRecords").Items.Add(stNext);
+                    driver.Get<ListBox>("listBoxUnitGroup_Index").Items.Add("1");
+                }
+                driver.Call("Generate_AIS_SART_Report");
+                string text = driver.Get<TextBox>("textBox1").Text;
+                Assert.Contains("Beacon MMSI: 974031234", text);
+                Assert.Equal(bShown, text.Contains("EPIRB 406 - EPRIB 121.5 MHz"));
+                Assert.DoesNotContain("EPIRB 406 - Frequency", text);
+            }
+        }
+
         [Fact]
         public void VhfReportKeepsFirstStartTimeAndLastFilledSlots()
         {
