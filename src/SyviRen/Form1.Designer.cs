@@ -710,7 +710,7 @@ namespace SyviRen
             // 
             // textBoxAIS_Reverse
             // 
-            this.textBoxAIS_Reverse.Location = new System.Drawing.Point(132, 55);
+            this.textBoxAIS_Reverse.Location = new System.Drawing.Point(224, 26);
             this.textBoxAIS_Reverse.Name = "textBoxAIS_Reverse";
             this.textBoxAIS_Reverse.Size = new System.Drawing.Size(33, 20);
             this.textBoxAIS_Reverse.TabIndex = 8;
@@ -734,7 +734,7 @@ namespace SyviRen
             // 
             // textBoxCH70_Forward
             // 
-            this.textBoxCH70_Forward.Location = new System.Drawing.Point(224, 26);
+            this.textBoxCH70_Forward.Location = new System.Drawing.Point(132, 55);
             this.textBoxCH70_Forward.Name = "textBoxCH70_Forward";
             this.textBoxCH70_Forward.Size = new System.Drawing.Size(33, 20);
             this.textBoxCH70_Forward.TabIndex = 5;

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -72,6 +74,27 @@ namespace SyviRen.Tests
                 driver.Click("getSettingsToolStripMenuItem_Click");
                 Assert.Equal("5000", delta.Text);
             }
+        }
+
+        [Fact]
+        public void SetLimitsBoxesSitUnderTheirHeadings()
+        {
+            File.Delete(ConfigPath);
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Click("setLimitsToolStripMenuItem_Click");
+                Control limits = driver.Get<GroupBox>("groupBoxLimits");
+                Func<string, Control> label = text => limits.Controls.OfType<Label>().Single(l => l.Text == text);
+                // The box in the row's line, within the heading's width.
+                Func<string, string, Control> box = (heading, row) => limits.Controls.OfType<TextBox>().Single(b =>
+                    Math.Abs(b.Top - label(row).Top) < 10 && b.Left >= label(heading).Left && b.Left < label(heading).Right);
+                box("Min. forward", "AIS").Text = "110";
+                box("Max. reverse", "AIS").Text = "11";
+                box("Min. forward", "VHF").Text = "120";
+                box("Max. reverse", "VHF").Text = "12";
+                driver.Click("buttonSavelimits_Click");
+            }
+            Assert.Equal(new[] { "110", "11", "6000", "120", "12" }, File.ReadAllLines(ConfigPath).Skip(8).Take(5));
         }
 
         [Theory]
