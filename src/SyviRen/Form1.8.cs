@@ -211,6 +211,7 @@ namespace SyviRen
                 textBox1.SelectionStart = 0;
                 textBox1.Visible = false;
                 listBoxOutput.Visible = true;
+                pdfReader.Close();
             }
             catch (IOException)
             {

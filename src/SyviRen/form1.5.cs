@@ -275,7 +275,7 @@ namespace SyviRen
                         {
                             // Only an IOException from decoding is caught here. The loop then goes
                             // on with the next record.
-                            MessageBox.Show("Error in decoding index x = ", x.ToString()); //05
+                            MessageBox.Show("Error in decoding index x = " + x.ToString()); //05
                         }
                     } // End 35, 36
                     else if ((listBoxRecords.SelectedItem.ToString().Substring(0, 2) == "49") && (listBoxRecords.SelectedItem.ToString().Substring(2, 2) == "31"))
@@ -1606,6 +1606,11 @@ namespace SyviRen
                         {
                             new MessageBoxV1(this.Left + 400, this.Top + 200, "Output File in use or destination text incorrect.", "Zensavio PC Report Error");
                         }
+                    }
+                    catch (FormatException)
+                    {
+                        // A limit box of File > Set limits is empty or not a number.
+                        new MessageBoxV1(this.Left + 400, this.Top + 200, "Limit values incorrect, see File > Set limits.", "Zensavio PC Report Error");
                     }
                 }  // End iReporttype 2
                 else

@@ -155,6 +155,16 @@ namespace SyviRen.Tests
             Assert.Empty(Directory.GetFiles(dest));
         }
 
+        [Fact]
+        public void GenerateAisWithAnEmptyLimitSaysSo()
+        {
+            Open(0, "AIS");
+            driver.Get<CheckBox>("checkUseLimits").Checked = true;
+            SetText("textBoxAIS_Forward", "");
+            driver.Click("buttonGenerateAISReport_Click");
+            Assert.Equal(new[] { "Zensavio PC Report Error: Limit values incorrect, see File > Set limits. OK " }, driver.Dialogs);
+        }
+
         [Theory]
         [InlineData("buttonTemplateFields_Click", "TextBoxMMSINumber", 108)]
         [InlineData("buttonEPIRB_Fields_Click", "HEXID", 58)]
