@@ -371,6 +371,8 @@ namespace BusinessLayer
             stCountryCode = "";
             stMaritmeSerial = "";
             stMaritmeInmarsat = "";
+            stAircraftInfo = "";
+            stRLSFunction = "";
             stPosition = "";
             stAUXType = "";
             stNavigationType = "";
@@ -382,6 +384,7 @@ namespace BusinessLayer
             st406MHzFrq = "";
             st406MHzFrqTemp = "";
             st406MHzLevel = "";
+            st406band = "";
 
             stHEXID = "";
             stHEXMESSAGE = "";

@@ -121,7 +121,7 @@ namespace BusinessLayer
                 iValueLon = (EPIRBinputchar[26] & 12) / 4;
                 sValue = iValueLon.ToString();
                 stLongitude = stLongitude + sValue + "'";
-                iValueLon = (EPIRBinputchar[26] & 48) + (EPIRBinputchar[27] & 12);
+                iValueLon = (EPIRBinputchar[26] & 3) * 16 + (EPIRBinputchar[27] & 12);
                 sValue = iValueLon.ToString();
                 if (iValueLon < 10) stLongitude = stLongitude + "0" + sValue; else stLongitude += sValue;
             }
@@ -230,14 +230,14 @@ namespace BusinessLayer
             if (iValueLat != 255)
             {
                 // Half-degree count to degrees and minutes. Example: 101 gives 50 degrees,
-                // remainder 1 gives 5, and the literal "0" makes "30'".
+                // remainder 1 gives 3, and the literal "0" makes "30'".
                 iValueLat1 = iValueLat / 2;
                 sValue = iValueLat1.ToString();
                 stLatitude = stLatitude + sValue;
 
                 stLatitude = stLatitude + "°";
                 iValueLat1 = iValueLat - iValueLat1 * 2;
-                iValueLat1 = iValueLat1 * 5;
+                iValueLat1 = iValueLat1 * 3;
                 sValue = iValueLat1.ToString();
                 stLatitude = stLatitude + sValue + "0'";
 
@@ -278,7 +278,7 @@ namespace BusinessLayer
 
                 stLongitude = stLongitude + "°";
                 iValueLon1 = iValueLon - iValueLon1 * 2;
-                iValueLon1 = iValueLon1 * 5;
+                iValueLon1 = iValueLon1 * 3;
                 sValue = iValueLon1.ToString();
                 stLongitude = stLongitude + sValue + "0'";
 
@@ -532,6 +532,7 @@ namespace BusinessLayer
             Epirb_Def.stAircraftInfo = "";
             Epirb_Def.stRLSFunction = "";
             Epirb_Def.stRLSProvider = "";
+            Epirb_Def.stProtocol = "";
 
             if (Epirb_Def.boDataAvailable)
             {
@@ -568,10 +569,10 @@ namespace BusinessLayer
                             stReturn = " User Protocol";
                             Epirb_Def.stAUXType = "Aux. device type:";
                             iPtr = 16;
-                            // This value is replaced on the next line. The auxiliary-device code
-                            // is the top two bits of nibble 17, in the range 0..3.
+                            // The auxiliary-device code is the low bit of nibble 16 and the top
+                            // bit of nibble 17, in the range 0..3.
                             int iValue = EPIRBinputchar[iPtr] & 1;
-                            iValue = EPIRBinputchar[iPtr + 1] / 8;
+                            iValue = iValue * 2 + EPIRBinputchar[iPtr + 1] / 8;
                             if (iValue == 0x00)
                                 Epirb_Def.stAUXType = "No Auxilaiary radio-location device";
                             else if (iValue == 1)
@@ -1177,7 +1178,7 @@ namespace BusinessLayer
                             Epirb_Def.stAUXType = "Aux. device type:";
                             iPtr = 16;
                             int iValue = EPIRBinputchar[iPtr] & 0x01;
-                            iValue = EPIRBinputchar[iPtr + 1] / 8;
+                            iValue = iValue * 2 + EPIRBinputchar[iPtr + 1] / 8;
                             if (iValue == 0x00)
                                 Epirb_Def.stAUXType = "No Auxilaiary radio-location device";
                             else if (iValue == 1)
@@ -1200,10 +1201,7 @@ namespace BusinessLayer
                                         iPtr = 5;
                                         iValue = ((EPIRBinputchar[iPtr] & 1) << 5) + (EPIRBinputchar[iPtr + 1] << 1) + ((EPIRBinputchar[iPtr + 2] & 8) >> 3);
                                         string stvalue = Baudot_To_Ascii(iValue);
-                                        // Appends to whatever stDecodedMessage already holds.
-                                        // InputEPIRBdata sets it to its default text, so that text
-                                        // comes first.
-                                        Epirb_Def.stDecodedMessage = Epirb_Def.stDecodedMessage + "Aircraft ID: " + stvalue;
+                                        Epirb_Def.stDecodedMessage = "Aircraft ID: " + stvalue;
                                         iPtr = 7;
                                         iValue = ((EPIRBinputchar[iPtr] & 7) << 3) + ((EPIRBinputchar[iPtr + 1] & 14) >> 1);
                                         stvalue = Baudot_To_Ascii(iValue);
@@ -1384,8 +1382,8 @@ namespace BusinessLayer
             {
                 stReturn = "";
             }
-            // The protocol text is stored only when stProtocol is empty. Once it is set, for
-            // example by the Serial case, later calls keep the earlier value.
+            // The protocol text is stored only when stProtocol is still empty, so the text the
+            // Serial case stored above is kept.
             if(Epirb_Def.stProtocol == "")
                 Epirb_Def.stProtocol = stReturn;
             return stReturn;

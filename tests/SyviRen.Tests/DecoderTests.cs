@@ -28,5 +28,45 @@ namespace SyviRen.Tests
             Assert.Equal(1, decoder.BCH_Check());
             Assert.Equal(1, decoder.BCH2_Check());
         }
+
+        [Theory]
+        // RLS location, 101 half degrees north (50°30') and 20 east (10°00').
+        [InlineData("2B074E08695126D0901D40101ECCA0A08D43E03FFFFBCC040603691296", "Latitude: N 50°30' default offset Longitude: E 10°00' default offset")]
+        // RLS location, 120 half degrees north (60°00') and 11 east (5°30').
+        [InlineData("2B074E08695126D0901D40101ECF005FEC67603FFFFBCC040603691296", "Latitude: N 60°00' default offset Longitude: E 5°30' default offset")]
+        // National location with a longitude offset of +1'52 (seconds 13 x 4).
+        [InlineData("2B074E08695126D0901A01348ED40AB17019B7A5740791040603691296", "Latitude: N 59°20' +1'08 Longitude: E 10°44' +1'52")]
+        public void EpirbLocationPosition(string stRecord, string stPosition)
+        {
+            BusinessLayer.EPIRB_Decode decoder = new BusinessLayer.EPIRB_Decode();
+            decoder.InputEPIRBdata(stRecord);
+            decoder.GetProtocol();
+            Assert.Equal(stPosition, decoder.EPIRB_DataDefinitions.stPosition);
+        }
+
+        [Theory]
+        // Short maritime user message with auxiliary device code 2.
+        [InlineData("2B064E05295126D05014EB28140AA696E9E7C0040603711200", "Aux. device type: 9 GHz SART")]
+        // Long maritime user-location message with auxiliary device code 3.
+        [InlineData("2B074E08695126D0D014EB28140AA69CA73C276A0AB947040603691296", "Other auxilaiary radio-location device")]
+        public void EpirbUserAuxiliaryDevice(string stRecord, string stAUXType)
+        {
+            BusinessLayer.EPIRB_Decode decoder = new BusinessLayer.EPIRB_Decode();
+            decoder.InputEPIRBdata(stRecord);
+            decoder.GetProtocol();
+            Assert.Equal(stAUXType, decoder.EPIRB_DataDefinitions.stAUXType);
+        }
+
+        [Fact]
+        public void EpirbProtocolTextFollowsEachMessage()
+        {
+            // A maritime user message, then the stand-in's standard location message.
+            BusinessLayer.EPIRB_Decode decoder = new BusinessLayer.EPIRB_Decode();
+            decoder.InputEPIRBdata("2B064E05295126D05014EB28140AA696E9E7C0040603711200");
+            decoder.GetProtocol();
+            decoder.InputEPIRBdata("2B074E08695126D08DB2030390378195F2D9F7A9E563F3040603691296");
+            Assert.Equal("Standard Location Protocol", decoder.GetProtocol());
+            Assert.Equal("Standard Location Protocol", decoder.EPIRB_DataDefinitions.stProtocol);
+        }
     }
 }
