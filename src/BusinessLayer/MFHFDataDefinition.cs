@@ -69,12 +69,17 @@ namespace BusinessLayer
 
             iGroup = 0;
             stHeader = "";
+            TestTime = DateTime.MinValue;
+            StartTestTime = DateTime.MinValue;
 
 
-            // iDSC_Length, iDSCForward, iDSCReverse, iDSCVSWR, stDSC_Data, D_DSC_MMSI, TestTime
-            // and StartTestTime are not reset here. They keep their previous values.
             for (int i = 0; i < 10; i++)
             {
+                iDSC_Length[i] = 0;
+                iDSCForward[i] = 0;
+                iDSCReverse[i] = 0;
+                iDSCVSWR[i] = 0.0f;
+                stDSC_Data[i] = "";
                 stUnit_Frq[i] = "";
                 MFHF_MARK_FRQ[i] = 0;
                 MFHF_SPACE_FRQ[i] = 0;
@@ -105,6 +110,7 @@ namespace BusinessLayer
             }
 
             stDSC_MMSI = "";
+            D_DSC_MMSI = "";
         }
 
     }

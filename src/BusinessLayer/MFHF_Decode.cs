@@ -86,7 +86,7 @@ namespace BusinessLayer
                     // bounds of the per-frequency arrays or this indexing throws.
                     MFHF_Def.stReceiveStatus[MFHF_Def.Unit_Frq] = clAISDecodeFunction.Get_Received_Status(Int32.Parse(Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber));
                     MFHF_Def.stReceive_Frq[MFHF_Def.Unit_Frq] = Convert_to_MFHF_Frq(MFHF_Def.Unit_Frq);
-                    MFHF_Def.stHeader = "MF/HF #" + (MFHF_Def.MFHF_Unit_No & 0x1f).ToString() + "  Frq: " + MFHF_Def.stUnit_Frq[MFHF_Def.Unit_Frq] + " DSC received " + MFHF_Def.stReceiveStatus[MFHF_Def.Unit_Frq] + "  " + MFHF_Def.TestTime;
+                    MFHF_Def.stHeader = "MF/HF #" + (MFHF_Def.MFHF_Unit_No & 0x1f).ToString() + "  Frq: " + MFHF_Def.stReceive_Frq[MFHF_Def.Unit_Frq] + " DSC received " + MFHF_Def.stReceiveStatus[MFHF_Def.Unit_Frq] + "  " + MFHF_Def.TestTime;
                     break;
                 case 74:
                     MFHF_Def.iGroup = 3;

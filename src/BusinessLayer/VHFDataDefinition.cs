@@ -133,6 +133,7 @@ namespace BusinessLayer
                 iDSC_Frequency[nCount] = 0;
                 stDSC_MMSI[nCount] = "";
                 D_DSC_MMSI[nCount] = "";
+                stDSC_Data[nCount] = "";
                 stDSC_Type[nCount] = "";
                 ATIS_DSCMMSI[nCount] = "";
                 D_DSCMMSI[nCount] = 0U;

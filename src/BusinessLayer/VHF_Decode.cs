@@ -146,13 +146,11 @@ namespace BusinessLayer
                     }
                     VHF_Def.TestTime = clAISDecodeFunction.Get_Test_Time(Hex_Data.Substring(4, 10));
                     VHF_Def.iDeviation[iFrq] = Int32.Parse(Hex_Data.Substring(14, 2), System.Globalization.NumberStyles.HexNumber);
-                    // The frequency text is built from the raw byte, not the index after it has
-                    // been taken down.
-                    VHF_Def.stDeviationFrq[iFrq] = Convert_to_VHF_DEF_Frq(Int32.Parse(Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber));
+                    VHF_Def.stDeviationFrq[iFrq] = Convert_to_VHF_DEF_Frq(iFrq);
 
                     // The deviation is stored in tenths of a kHz. For example 0x1E (30) is shown
                     // as 3 kHz.
-                    VHF_Def.stHeader = "VHF #" + VHF_Def.VHF_Unit_No + " Frq: " + Convert_to_VHF_DEF_Frq(Int32.Parse(Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber)) + " Deviation " + (VHF_Def.iDeviation[iFrq] / 10.0).ToString() + " kHz Date/Time: " + VHF_Def.TestTime;
+                    VHF_Def.stHeader = "VHF #" + VHF_Def.VHF_Unit_No + " Frq: " + VHF_Def.stDeviationFrq[iFrq] + " Deviation " + (VHF_Def.iDeviation[iFrq] / 10.0).ToString() + " kHz Date/Time: " + VHF_Def.TestTime;
                     break;
 
                 //
@@ -274,15 +272,12 @@ namespace BusinessLayer
             int index = 0;
 
             // A forward value of 0 makes the float division yield infinity or NaN, and the cast to
-            // int then gives an undefined value. The check below resets the result only when
-            // reverse exceeds forward.
+            // int then gives an undefined value, and reverse equal to forward gives index 200. The
+            // VSWR is calculated only when forward exceeds reverse; otherwise it stays 0.
             index = (int)Math.Sqrt((double)((float)(iReverse * 40000) / (float)(iForward)));
-            // When reverse equals forward the index is 200, and this line divides by zero and
-            // throws.
-            iCalcVSWR = ((200 + index) * 100) / (200 - index);
+            if (iForward > iReverse)
+                iCalcVSWR = ((200 + index) * 100) / (200 - index);
 
-            // The test runs after the calculation, so it cannot stop a divide by zero in the line
-            // above.
             if (iForward < iReverse) iCalcVSWR = 0; // no valid signal
 
             return iCalcVSWR;
@@ -352,7 +347,8 @@ namespace BusinessLayer
                     if (VHF_Def.iDSC_Format[iFrq] == 116) //DSC format is All ships
                     {
                         // All-ships calls carry a category byte at 22, so the address digits start
-                        // at 24. These are added onto the D_DSCMMSI already built above.
+                        // at 24. They replace the D_DSCMMSI built above from 22.
+                        VHF_Def.D_DSCMMSI[iFrq] = 0;
                         for (int i = 24; i < 34; i += 2)
                         {
                             VHF_Def.D_DSCMMSI[iFrq] = VHF_Def.D_DSCMMSI[iFrq] * 100 + Byte.Parse(DSC_Hex_Data.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);

@@ -68,5 +68,34 @@ namespace SyviRen.Tests
             Assert.Equal("Standard Location Protocol", decoder.GetProtocol());
             Assert.Equal("Standard Location Protocol", decoder.EPIRB_DataDefinitions.stProtocol);
         }
+
+        [Fact]
+        public void DscRecordKeepsNoDataOfTheRecordBefore()
+        {
+            // MF/HF 4 MHz individual test call, then a group call (format 114) on that frequency.
+            string stTestCall = "020324A36911261700787800156363006C155A0C2232767E7E7E7E7E7E7E752F16151785012500030014";
+            BusinessLayer.MFHF_Decode mfhf = new BusinessLayer.MFHF_Decode();
+            mfhf.Decode_MFHF_String(stTestCall);
+            mfhf.Decode_MFHF_String(stTestCall.Replace("787800", "727200"));
+            Assert.Equal("", mfhf.MFHFdatadefinition.stDSC_Data[2]);
+            // VHF CH70 individual test call, then a distress relay to all ships from 231234567.
+            BusinessLayer.VHF_Decode vhf = new BusinessLayer.VHF_Decode();
+            vhf.Decode_VHF_String("070224947911261700787800156363006C155A0C2232767E7E7E7E7E7E7E752F015652520B4000F5000600");
+            vhf.Decode_VHF_String("0702249479112619007474" + "70170C22384670" + "19460C22006A055C000A2C0C1E647F3A" + "015652520B4000F5000600");
+            Assert.Equal("", vhf.VHFdatadefinition.stDSC_Data[7]);
+            Assert.Equal(2312345670UL, vhf.VHFdatadefinition.D_DSCMMSI[7]);
+        }
+
+        [Fact]
+        public void VhfDeviationChannelAndFullReflection()
+        {
+            BusinessLayer.VHF_Decode decoder = new BusinessLayer.VHF_Decode();
+            // Deviation on CH9, its frequency byte sent 0x39 high (0x3B).
+            decoder.Decode_VHF_String("4702249A8911262A3B");
+            Assert.Equal("CH9-156.450 MHz", decoder.VHFdatadefinition.stDeviationFrq[2]);
+            // DSC power with reverse equal to forward (all reflected): no valid VSWR.
+            decoder.Decode_VHF_String("4502249C29112600F500F5");
+            Assert.Equal(0, decoder.VHFdatadefinition.iPowerVSWR[6]);
+        }
     }
 }
