@@ -506,8 +506,10 @@ namespace SyviRen
                 // is reported as not reachable.
                 if (ok == true)
                 {
-                    System.Net.WebClient wc = new System.Net.WebClient();
-                    wc.DownloadFile("https://www.product-updates.example/staticfiles/ZENSAVIO_ver.txt", stPath + "\\ZENSAVIO_ver.txt");
+                    using (System.Net.WebClient wc = new System.Net.WebClient())
+                    {
+                        wc.DownloadFile("https://www.product-updates.example/staticfiles/ZENSAVIO_ver.txt", stPath + "\\ZENSAVIO_ver.txt");
+                    }
                     using (StreamReader sr = File.OpenText(stPath + "\\ZENSAVIO_ver.txt"))
                     {
                         sr.ReadLine();
