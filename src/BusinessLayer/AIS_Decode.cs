@@ -162,6 +162,7 @@ namespace BusinessLayer
                 AIS_Def.AISMsg1_TestTime = clAISDecodeFunction.Get_Test_Time(AIS_Hex_Data.Substring(4, 10));
                 // The base station position sits at different bit boundaries than in types 1 to 3.
                 // For this reason the divisors are 2 and 4 instead of 8 and 1.
+                AIS_Def.PositionalAccuracy = (int.Parse(AIS_Hex_Data.Substring(35, 1), System.Globalization.NumberStyles.HexNumber) / 2) & 0x01;
                 AIS_Def.PositionLongitude = ((int)((long.Parse(AIS_Hex_Data.Substring(34, 9), System.Globalization.NumberStyles.HexNumber) / 2) & 0x0FFFFFFF));
                 AIS_Def.PositionLatitude = ((int)((long.Parse(AIS_Hex_Data.Substring(42, 8), System.Globalization.NumberStyles.HexNumber) / 4) & 0x7FFFFFF));
                 // When all 18 date bits are zero, the date is reported as "NA" and UTC_Time is
@@ -190,6 +191,7 @@ namespace BusinessLayer
                     AIS_Def.UTC_Date = "NA";
                 }
                 AIS_Def.TypeOfElectronicPositionDevice = ((int.Parse(AIS_Hex_Data.Substring(49, 2), System.Globalization.NumberStyles.HexNumber) / 4) & 0x0F);
+                AIS_Def.RAIM_flag = (int.Parse(AIS_Hex_Data.Substring(53, 1), System.Globalization.NumberStyles.HexNumber) / 8) & 0x01;
 
                 int _AIS_Pointer = int.Parse(AIS_Hex_Data.Substring(14, 2), System.Globalization.NumberStyles.HexNumber);
                 _AIS_Pointer = (_AIS_Pointer - 1) * 2 + 18;
@@ -536,7 +538,7 @@ namespace BusinessLayer
                 AIS_Def.stShipCargo = generate_ship_cargo_type(AIS_Def.ShipType, 1);
                 // Ship dimensions A to D are packed into one 30-bit value. Length is A + B and
                 // beam is C + D.
-                ui64_Temp = int.Parse(AIS_Hex_Data.Substring(76, 8), System.Globalization.NumberStyles.HexNumber) / 4;
+                ui64_Temp = long.Parse(AIS_Hex_Data.Substring(76, 8), System.Globalization.NumberStyles.HexNumber) / 4;
                 AIS_Def.ShipDimensionA = (((int)ui64_Temp) & 0x3FE00000) >> 21;
                 AIS_Def.ShipDimensionB = (((int)ui64_Temp) & 0x001FF000) >> 12;
                 AIS_Def.ShipDimensionC = (((int)ui64_Temp) & 0x00000FC0) >> 6;

@@ -14,12 +14,25 @@ namespace SyviRen.Tests
         [InlineData("351124919911263514343773E4023A6A24F6010B200038F4843194E0512044152000000000463C87CC286F46792873D42053825521C000000000000000016197510A40007D0003", 0, 121)]
         // Message 21 of the stand-in's AtoN with its accuracy bit (bit 163) set; the name's last bit is 0.
         [InlineData("350A40280991262454EC8E8C0A860270E1027162C0741041041041041073BAF440209A002010208C40000000016197490A0000000000", 1, 2)]
+        // Message 11 (UTC and date response) of the AIS unit with its accuracy bit (bit 78) set.
+        [InlineData("35112490591126152C343773E47EABC24C160E67BE87F6E12040080000016197510A3C007D0003", 1, 0)]
         public void AisPositionAccuracyAndShipDimensionA(string stRecord, int iAccuracy, int iDimensionA)
         {
             BusinessLayer.AIS_Decode decoder = new BusinessLayer.AIS_Decode();
             decoder.Decode_AIS_String(stRecord);
             Assert.Equal(iAccuracy, decoder.Aisdatadefinition.PositionalAccuracy);
             Assert.Equal(iDimensionA, decoder.Aisdatadefinition.ShipDimensionA);
+        }
+
+        [Fact]
+        public void LargeShipLengthAndBeam()
+        {
+            // Message 5 with A 280, B 53, C 20, D 30 and position device 6: the 32 bits read hold
+            // a set top bit.
+            BusinessLayer.AIS_Decode decoder = new BusinessLayer.AIS_Decode();
+            decoder.Decode_AIS_String("351124919911263514343773E4023A6A24F6010B200038F4843194E0512044152000000000468C0D5479AF46792873D42053825521C000000000000000016197510A40007D0003");
+            Assert.Equal(333, decoder.Aisdatadefinition.ShipsLength);
+            Assert.Equal(50, decoder.Aisdatadefinition.ShipsBeam);
         }
 
         [Fact]
