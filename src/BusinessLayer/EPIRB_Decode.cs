@@ -100,11 +100,10 @@ namespace BusinessLayer
             else
                 stLatitude = "default";
 
-            // Longitude degrees are a full byte from nibbles 14 and 15. Only the low 7 bits are
-            // compared with 0x7F, so 0x7F and 0xFF both give "default".
+            // Longitude degrees are a full byte from nibbles 14 and 15. 0xFF gives "default".
             iValueLon = EPIRBinputchar[14] * 16 + EPIRBinputchar[15];
 
-            if ((iValueLon & 0x7f) != 0x7f)
+            if (iValueLon != 0xff)
             {
                 sValue = iValueLon.ToString();
                 stLongitude = stLongitude + sValue;
@@ -181,7 +180,7 @@ namespace BusinessLayer
             iValueLon = (EPIRBinputchar[14] & 1) * 16 + EPIRBinputchar[15];
             iValueLon = iValueLon * 8 + EPIRBinputchar[16] / 2;
 
-            if ((iValueLon & 0x7f) != 0x7f)
+            if (iValueLon != 0xff)
             {
                 sValue = iValueLon.ToString();
                 stLongitude = stLongitude + sValue;
@@ -356,7 +355,7 @@ namespace BusinessLayer
             iValueLon = iValueLon + EPIRBinputchar[27];
             int iValueLon1 = 0;
 
-            if ((iValueLon & 0x7f) != 0x7f)
+            if (iValueLon != 0xff)
             {
                 iValueLon1 = iValueLon;
                 sValue = iValueLon1.ToString();
@@ -733,9 +732,9 @@ namespace BusinessLayer
                                     iValue = iValue + EPIRBinputchar[11]/2;
                                     Epirb_Def.stMaritmeSerial=iValue.ToString();
                                     Epirb_Def.stDecodedMessage = "Serial No: " + iValue.ToString();
-                                    // The low bit of nibble 11 chooses how the 10-bit value that
-                                    // follows is labelled.
-                                    if ((EPIRBinputchar[11] & 1) == 1)
+                                    // Bit 43, the C/S type approval flag (bit 1 of nibble 6),
+                                    // chooses how the 10-bit value that follows is labelled.
+                                    if ((EPIRBinputchar[6] & 2) == 2)
                                         Epirb_Def.stDecodedMessage = Epirb_Def.stDecodedMessage + " C/S Cert. No: ";
                                     else
                                         Epirb_Def.stDecodedMessage = Epirb_Def.stDecodedMessage + " National use: ";
@@ -1311,7 +1310,7 @@ namespace BusinessLayer
                                         iValue = iValue * 8;
                                         iValue = iValue + EPIRBinputchar[11] / 2;
                                         Epirb_Def.stDecodedMessage = "Serial No: " + iValue.ToString();
-                                        if ((EPIRBinputchar[11] & 1) == 1)
+                                        if ((EPIRBinputchar[6] & 2) == 2)
                                             Epirb_Def.stDecodedMessage = Epirb_Def.stDecodedMessage + " C/S Cert. No: ";
                                         else
                                             Epirb_Def.stDecodedMessage = Epirb_Def.stDecodedMessage + " National use: ";

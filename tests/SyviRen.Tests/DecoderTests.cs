@@ -72,6 +72,12 @@ namespace SyviRen.Tests
         [InlineData("2B074E08695126D0901D40101ECF005FEC67603FFFFBCC040603691296", "Latitude: N 60°00' default offset Longitude: E 5°30' default offset")]
         // National location with a longitude offset of +1'52 (seconds 13 x 4).
         [InlineData("2B074E08695126D0901A01348ED40AB17019B7A5740791040603691296", "Latitude: N 59°20' +1'08 Longitude: E 10°44' +1'52")]
+        // National location at 127°44' east: longitude degrees 0x7F are a position, only 0xFF is "default".
+        [InlineData("2B074E08695126D0901A01348ED47FB18A1CB7A5740791040603691296", "Latitude: N 59°20' +1'08 Longitude: E 127°44' +1'52")]
+        // Standard location at 50°30' north, 127°30' west.
+        [InlineData("2B074E08695126D093C21E240032AFF7A17237000005BF040603691296", "Latitude: N 50°30' -0'00 Longitude: W 127°30' -0'00")]
+        // Maritime user-location at 127°44' east.
+        [InlineData("2B074E08695126D0D014EB28140AA69CA73C276A7FB4B3040603691296", "Latitude: N 59°20' Longitude: E 127°44'")]
         public void EpirbLocationPosition(string stRecord, string stPosition)
         {
             BusinessLayer.EPIRB_Decode decoder = new BusinessLayer.EPIRB_Decode();
@@ -91,6 +97,19 @@ namespace SyviRen.Tests
             decoder.InputEPIRBdata(stRecord);
             decoder.GetProtocol();
             Assert.Equal(stAUXType, decoder.EPIRB_DataDefinitions.stAUXType);
+        }
+
+        [Theory]
+        // Short serial user message of a float-free EPIRB, serial 12345, C/S type approval flag (bit 43) set, cert 123.
+        [InlineData("2B064E05295126D05016A06072000F6EEECAC0040603711200")]
+        // The same beacon as a long serial user-location message.
+        [InlineData("2B074E08695126D0D016A06072000F6D1669E76A0AB947040603691296")]
+        public void EpirbSerialUserCertificateNumber(string stRecord)
+        {
+            BusinessLayer.EPIRB_Decode decoder = new BusinessLayer.EPIRB_Decode();
+            decoder.InputEPIRBdata(stRecord);
+            decoder.GetProtocol();
+            Assert.Equal("Serial No: 12345 C/S Cert. No: 123", decoder.EPIRB_DataDefinitions.stDecodedMessage);
         }
 
         [Fact]
