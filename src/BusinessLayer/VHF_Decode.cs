@@ -341,6 +341,8 @@ namespace BusinessLayer
                     VHF_Def.stDistressCoordinates[iFrq] = clAISDecodeFunction.GetCoordinates(DSC_Hex_Data.Substring(34, 10));
                     VHF_Def.stTimeUTC[iFrq] = clAISDecodeFunction.Get_DSC_UTC(DSC_Hex_Data.Substring(44, 4));
                     VHF_Def.iDSC_Sub_Communication[iFrq] = Int32.Parse(DSC_Hex_Data.Substring(48, 2), System.Globalization.NumberStyles.HexNumber);
+                    if (Int32.Parse(DSC_Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber) == 0) VHF_Def.stDSC_STATUS[iFrq] = "Ok";
+                    else VHF_Def.stDSC_STATUS[iFrq] = "Failed";
                 }
                 else
                 {
@@ -363,6 +365,8 @@ namespace BusinessLayer
                         VHF_Def.stDistressCoordinates[iFrq] = clAISDecodeFunction.GetCoordinates(DSC_Hex_Data.Substring(48, 10));
                         VHF_Def.stTimeUTC[iFrq] = clAISDecodeFunction.Get_DSC_UTC(DSC_Hex_Data.Substring(58, 4));
                         VHF_Def.iDSC_Sub_Communication[iFrq] = Int32.Parse(DSC_Hex_Data.Substring(62, 2), System.Globalization.NumberStyles.HexNumber);
+                        if (Int32.Parse(DSC_Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber) == 0) VHF_Def.stDSC_STATUS[iFrq] = "Ok";
+                        else VHF_Def.stDSC_STATUS[iFrq] = "Failed";
                     }
                     else //DSC format is individual
                     {

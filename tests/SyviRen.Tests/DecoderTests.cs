@@ -141,6 +141,18 @@ namespace SyviRen.Tests
             Assert.Equal(2312345670UL, vhf.VHFdatadefinition.D_DSCMMSI[7]);
         }
 
+        [Theory]
+        // VHF CH70 distress alert (format 112) from 219012345 whose test failed (status 01).
+        [InlineData("070224947911261201" + "7070155A0C22326A05350C0C1E0C1E647F2A" + "015652520B4000F5000600")]
+        // VHF CH70 distress relay to all ships (format 116) whose test failed.
+        [InlineData("0702249479112619017474" + "70170C22384670" + "19460C22006A055C000A2C0C1E647F3A" + "015652520B4000F5000600")]
+        public void VhfDscStatusOfDistressAndAllShipsCalls(string stRecord)
+        {
+            BusinessLayer.VHF_Decode decoder = new BusinessLayer.VHF_Decode();
+            decoder.Decode_VHF_String(stRecord);
+            Assert.Equal("Failed", decoder.VHFdatadefinition.stDSC_STATUS[7]);
+        }
+
         [Fact]
         public void VhfDeviationChannelAndFullReflection()
         {
