@@ -33,6 +33,9 @@ namespace SyviRen
                 // serves EPIRB-406 and EPIRB-AIS. The reports below may still change this.
                 groupBoxAIS_report.Visible = (stType == "AIS") || (stType == "AtoN") || (stType == "AIS-SART") || (stType == "EPIRB-AIS");
                 groupBoxEPIRB_Report.Visible = (stType == "EPIRB-406") || (stType == "EPIRB-AIS");
+                // The EPIRB report name is cleared, so EPIRB Generate gives this unit its own
+                // default name, as the unit's report does for the AIS name.
+                textBoxEPRIB_Report.Clear();
 
                 if ((stType == "AIS") || (stType == "AtoN"))
                 {

@@ -249,16 +249,17 @@ namespace SyviRen
         {
             string stFileIn = textBoxEPRIB_Template.Text;
             // The default report name is the country code plus the identity, then the unit
-            // number masked to 4 bits, as in the AIS file name.
+            // number masked to 4 bits, as in the AIS file name. The unit number is that of the last
+            // decoded 406 MHz record, or 0 when none was decoded (the decoder's input is cleared).
             string stFileOut = MyEPIRBdatadefinition406.stCountryCode
                 + MyEPIRBdatadefinition406.stMaritimeMMSI
                 + MyEPIRBdatadefinition406.stMaritimeID
                 + MyEPIRBdatadefinition406.stMaritmeSerial
                 + "_"
-                + (this.pEPIRB_Decode.Get_Unit_No() & 0x0F).ToString()
+                + ((this.pEPIRB_Decode.EPIRB_DataDefinitions.stInputString == "") ? 0 : this.pEPIRB_Decode.Get_Unit_No() & 0x0F).ToString()
                 + ".pdf";
-            // A name the user has already typed (4 or more characters) is kept. Shorter text
-            // is replaced with the default name.
+            // A name the user has already typed (4 or more characters) is kept until another unit
+            // is selected. Shorter text is replaced with the default name.
             if (this.textBoxEPRIB_Report.Text.Length < 4)
             {
                 this.textBoxEPRIB_Report.Text = stFileOut;
@@ -283,7 +284,8 @@ namespace SyviRen
 
                     PdfReader reader = new PdfReader(stFileIn);
                     /* Create an instance of PdfStamper which is used to update document properties on the PDF*/
-                    PdfStamper stamper = new PdfStamper(reader, new System.IO.FileStream(stFileOut, FileMode.Create));
+                    System.IO.FileStream output = new System.IO.FileStream(stFileOut, FileMode.Create);
+                    PdfStamper stamper = new PdfStamper(reader, output);
                     AcroFields af = stamper.AcroFields;
 
                     Set_EPIRB_406_Fields(MyEPIRBdatadefinition406, (stName, stValue) => af.SetField(stName, stValue));
@@ -291,8 +293,10 @@ namespace SyviRen
 
                     stamper.FormFlattening = false; // used if you want to make the viewers not able to edit the pdf
                     // The stamper must be closed before the reader and before the file is
-                    // opened. Closing it writes the filled PDF and releases the output stream.
+                    // opened. Closing it writes the filled PDF but leaves the output stream open,
+                    // so that is closed after it.
                     stamper.Close();
+                    output.Close();
                     reader.Close();
 
                     // This opens the report with the program Windows associates with PDF

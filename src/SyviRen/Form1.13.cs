@@ -41,7 +41,8 @@ namespace SyviRen
                     stream.Close();
 
                     PdfReader theReader = new PdfReader(sReportFile);
-                    PdfStamper theStamper = new PdfStamper(theReader, new FileStream(sOutputFile, FileMode.Create));
+                    FileStream theOutput = new FileStream(sOutputFile, FileMode.Create);
+                    PdfStamper theStamper = new PdfStamper(theReader, theOutput);
                     AcroFields theFields = theStamper.AcroFields;
 
                     foreach (string stName in theFields.Fields.Keys)
@@ -51,6 +52,8 @@ namespace SyviRen
 
                     theStamper.FormFlattening = false;
                     theStamper.Close();
+                    // The stamper leaves its output stream open.
+                    theOutput.Close();
                     theReader.Close();
 
                     Process.Start(sOutputFile);

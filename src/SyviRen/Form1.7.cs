@@ -352,11 +352,15 @@ public partial class Form1 : Form
                         for (int i = intForLoopBegin1; i < intForLoopEnd1; i++)
                         {
                             this.listBoxRecords.SelectedIndex = i;
-                            // Records starting with "31" or "32" carry the 121.5 MHz measurement.
+                            // Records starting with "31" or "32" carry the 121.5 MHz measurement; as
+                            // for 406 MHz, only those of this unit are taken.
                             // Records starting with "2B" to "2F" are candidates for 406 MHz.
                             if (((this.listBoxRecords.SelectedItem.ToString().Substring(0, 2) == "31") || (this.listBoxRecords.SelectedItem.ToString().Substring(0, 2) == "32")))
                             {
-                                Show_EPIRB_121_Report(MyEPIRBdatadefinition);
+                                if (MyAISDecodeFunctions.Get_Unit_No(this.listBoxRecords.SelectedItem.ToString()) == AISFix_DataDefinitions.AIS_Unit_No)
+                                {
+                                    Show_EPIRB_121_Report(MyEPIRBdatadefinition);
+                                }
                             }
                             else if ((listBoxRecords.SelectedItem.ToString().Substring(0, 2) == "2B") || (listBoxRecords.SelectedItem.ToString().Substring(0, 2) == "2C") ||
                                 (listBoxRecords.SelectedItem.ToString().Substring(0, 2) == "2D") || (listBoxRecords.SelectedItem.ToString().Substring(0, 2) == "2E") ||

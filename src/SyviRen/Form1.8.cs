@@ -639,8 +639,9 @@ namespace SyviRen
             {
                 // One group runs from its start index up to the next group's start, or to the
                 // record count for the last group. Example: group starts 0, 7, 15 with 20 records:
-                // selecting 7 gives 7..15, selecting 15 gives 15..20. A group start must be
-                // selected, or SelectedItem is null here.
+                // selecting 7 gives 7..15, selecting 15 gives 15..20. The index list is first set
+                // to the selected unit's group; a unit must be selected, or SelectedItem is null here.
+                listBoxUnitGroup_Index.SelectedIndex = listBoxUnitGroup.SelectedIndex;
                 int StartIndex = int.Parse(listBoxUnitGroup_Index.SelectedItem.ToString(), System.Globalization.NumberStyles.Integer);
                 int StopIndex = 0;
                 textBox1.Clear();

@@ -362,7 +362,8 @@ namespace SyviRen
 
                             PdfReader theReader = new PdfReader(sReportFile);
                             // FileMode.Create truncates any earlier report with the same name.
-                            PdfStamper theStamper = new PdfStamper(theReader, new FileStream(sOutputFile, FileMode.Create));
+                            FileStream theOutput = new FileStream(sOutputFile, FileMode.Create);
+                            PdfStamper theStamper = new PdfStamper(theReader, theOutput);
 
                             AcroFields theFields = theStamper.AcroFields;
 
@@ -999,9 +1000,10 @@ namespace SyviRen
                             // With flattening off, the filled fields stay editable in the saved
                             // PDF.
                             theStamper.FormFlattening = false;
-                            // Closing the stamper writes the output and closes its FileStream.
-                            // This must happen before the file is opened below.
+                            // Closing the stamper writes the output; it leaves its FileStream open,
+                            // so that is closed too. This must happen before the file is opened below.
                             theStamper.Close();
+                            theOutput.Close();
                             theReader.Close();
 
                             // Starting a process on the PDF path opens it with the program

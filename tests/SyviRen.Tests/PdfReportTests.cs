@@ -142,6 +142,47 @@ namespace SyviRen.Tests
         }
 
         [Theory]
+        // The same report generated again (e.g. after the viewer closed): the stamper's output stream is closed.
+        [InlineData("buttonGenerateAISReport_Click", 0, "AIS", "219012345_1.pdf", "TextBoxMMSINumber", "219012345")]
+        // EPIRB 406 unit #6 again: the group is read from the selected unit, not the one after it.
+        [InlineData("buttonEPRIB_Generate_Click", 1, "EPIRB-406", "257034560_6.pdf", "HEXID", "A028D40A05534D1")]
+        // ShowFields again (its names go to textBox2, as in the ShowFields test).
+        [InlineData("buttonGenerateFields_Click", 0, null, "AIS_Report_Fields.pdf", "TextBoxNameOfShip", "TextBoxNameOfShip")]
+        public void GenerateTwiceWritesTheSameReportAgain(string handler, int iTest, string stType, string file, string name, string value)
+        {
+            Open(iTest, stType);
+            DetachTextBox2();
+            Generate(handler, file);
+            Assert.Equal(value, Generate(handler, file).GetField(name));
+            Assert.Empty(driver.Dialogs);
+        }
+
+        [Fact]
+        public void GenerateEpirbForAnotherUnitKeepsTheFirstUnitsFile()
+        {
+            // EPIRB 406 unit #6 of test 2, then unit #7.
+            Open(1, "EPIRB-406");
+            Generate("buttonEPRIB_Generate_Click", "257034560_6.pdf");
+            driver.Get<ListBox>("listBoxUnitGroup").SelectedIndex = 2;
+            Assert.Throws<Win32Exception>(() => driver.Click("buttonEPRIB_Generate_Click"));
+            Assert.Equal("A028D40A05534D1", new PdfReader(Path.Combine(dest, "257034560_6.pdf")).AcroFields.GetField("HEXID"));
+            Assert.Equal("1B64060720FFBFF", new PdfReader(Path.Combine(dest, "219012345_7.pdf")).AcroFields.GetField("HEXID"));
+        }
+
+        [Fact]
+        public void GenerateEpirbAisWithout406RecordsFillsTheAisPart()
+        {
+            // EPIRB-AIS unit 6 as the last unit of the test: no 406 MHz record follows it.
+            Open(1, "EPIRB-AIS");
+            ListBox records = driver.Get<ListBox>("listBoxRecords"), starts = driver.Get<ListBox>("listBoxUnitGroup_Index");
+            while (records.Items.Count > 4) records.Items.RemoveAt(4);
+            while (starts.Items.Count > 1) starts.Items.RemoveAt(1);
+            AcroFields fields = Generate("buttonEPRIB_Generate_Click", "_0.pdf");
+            Assert.Equal("974031234", fields.GetField("TextBoxMMSINumber"));
+            Assert.Equal("", fields.GetField("HEXID"));
+        }
+
+        [Theory]
         [InlineData("buttonGenerateAISReport_Click", "textBoxDestinationDir", "", "Destination not specified!")]
         [InlineData("buttonGenerateAISReport_Click", "textBoxTemplate", "missing.pdf", "Template file missing!")]
         [InlineData("buttonEPRIB_Generate_Click", "textBoxEPIRB_Destination", "", "Destination not specified!")]

@@ -167,6 +167,22 @@ namespace SyviRen.Tests
         }
 
         [Fact]
+        public void EpirbAisReportTakesOnlyTheUnitsOwn121Records()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                // The next group holds unit 6's own 121.5 MHz record, then one of EPIRB unit 7.
+                SelectGroup(driver, "EPIRB-AIS", EpirbAis6);
+                driver.Get<ListBox>("listBoxRecords").Items.AddRange(new[] { "31064E0389512600313231353031323030001F4000", "31074E0869512600313231343938323030001F4000" });
+                driver.Get<ListBox>("listBoxUnitGroup_Index").Items.Add("1");
+                driver.Call("Generate_EPIRB_AIS_Report", 2);
+                string text = driver.Get<TextBox>("textBox1").Text;
+                Assert.Contains("RF: 121,501 kHz", text);
+                Assert.DoesNotContain("121,498", text);
+            }
+        }
+
+        [Fact]
         public void VhfReportKeepsFirstStartTimeAndLastFilledSlots()
         {
             using (FormDriver driver = new FormDriver())
