@@ -5,57 +5,31 @@ namespace SyviRen
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// Decodes selected records iStart..iSlut-1 (end exclusive) and writes one summary for the
-        /// last unit seen; if iStart &gt;= iSlut nothing is decoded and only the header of the
-        /// cleared accumulator is printed.
-        /// </summary>
-        private void Generate_Beacon_RADAR_Report(int iStart, int iSlut)
+        // One decoder of each kind for the life of the form; every report part reads the decoder's
+        // own data definition after each decode call.
+        private BusinessLayer.AIS_Decode pAIS_Decode = new BusinessLayer.AIS_Decode();
+        private BusinessLayer.EPIRB_Decode pEPIRB_Decode = new BusinessLayer.EPIRB_Decode();
+        private BusinessLayer.EPIRB_Decode pEPIRBTEMP_Decode = new BusinessLayer.EPIRB_Decode();
+        private BusinessLayer.MFHF_Decode pMFHF_Decode = new BusinessLayer.MFHF_Decode();
+        private BusinessLayer.VHF_Decode pVHF_Decode = new BusinessLayer.VHF_Decode();
+        private BusinessLayer.NAVTEX_Decode pNAVTEX_Decode = new BusinessLayer.NAVTEX_Decode();
+        private BusinessLayer.TELEX_Decode pTELEX_Decode = new BusinessLayer.TELEX_Decode();
+        private BusinessLayer.Radar_Sart_Decode pRadar_Sart_Decode = new BusinessLayer.Radar_Sart_Decode();
+
+        public Form1()
         {
-            BusinessLayer.RadarSartDefinition RadarSartdatadefinition1, RadarSartdatadefinition2;
+            InitializeComponent();
+        }
 
-            // This is the decoder's own instance, refilled in place by every decode call, so
-            // values must be copied out before the next record is decoded.
-            RadarSartdatadefinition1 = pRadar_Sart_Decode.RadarSartdatadefinition;
-            RadarSartdatadefinition2 = new BusinessLayer.RadarSartDefinition();
-
-            BusinessLayer.AISDecodeFunctions AISDecodeFunctions1 = new BusinessLayer.AISDecodeFunctions();
-
-            RadarSartdatadefinition2.Clear_All_Info();
-
-            listBoxOutput.Items.Clear();
-            listBoxOutput.Visible = false;
-
-            textBox1.Visible = false;
-            groupBoxSaveResult.Visible = false;
-            for (int i = iStart; i < iSlut; i++)
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            getSettings_Data();
+            checkBoxDebugInfo_CheckedChanged(sender, e);
+            // Silent start-up check: only a newer version is announced.
+            if (CheckForUpdtateAtStartupToolStripMenuItem.Checked == true)
             {
-                // Selecting the row moves the visible selection; the decode reads SelectedItem, so
-                // this assignment must come first.
-                listBoxRecords.SelectedIndex = i;
-                pRadar_Sart_Decode.Decode_Radar_Sart_String(listBoxRecords.SelectedItem.ToString());
-                RadarSartdatadefinition2.Radar_Sart_Unit_No = RadarSartdatadefinition1.Radar_Sart_Unit_No;
-                RadarSartdatadefinition2.TestTime = RadarSartdatadefinition1.TestTime;
-                // Year 1 means StartTestTime still holds the DateTime default, so only the first
-                // decoded record sets the start time; later records overwrite only TestTime.
-                if (RadarSartdatadefinition2.StartTestTime.Year.ToString() == "1")
-                {
-                    RadarSartdatadefinition2.StartTestTime = RadarSartdatadefinition1.TestTime;
-                }
-                // Frequency and level are overwritten each pass, so the report shows the last
-                // record's values.
-                RadarSartdatadefinition2.Radar_Sart_FRQ = RadarSartdatadefinition1.Radar_Sart_FRQ;
-                RadarSartdatadefinition2.Radar_Sart_Level = RadarSartdatadefinition1.Radar_Sart_Level;
+                checkForUpdates(0);
             }
-
-            textBox1.Text = textBox1.Text + "Radar SART #" + RadarSartdatadefinition2.Radar_Sart_Unit_No + " Date/Time: " + RadarSartdatadefinition2.StartTestTime;
-            textBox1.AppendText(Environment.NewLine);
-            textBox1.AppendText(Environment.NewLine);
-            textBox1.Text = textBox1.Text + "RF: " + RadarSartdatadefinition2.Radar_Sart_FRQ + " GHz  Level: "+ RadarSartdatadefinition2.Radar_Sart_Level;
-            textBox1.AppendText(Environment.NewLine);
-
-            textBox1.Visible = true;
-            groupBoxSaveResult.Visible = true;
         }
     }
 }
