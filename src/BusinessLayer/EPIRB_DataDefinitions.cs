@@ -226,13 +226,13 @@ namespace BusinessLayer
 
         /// <summary>
         /// BCH 1 Pass/Fail Display
-        ///Type : int BCH_Result_Pass 0 , BCH_Result_Fail 1
+        ///Type : int 1 = pass, 0 = fail
         /// </summary>
         public int intBCH_Check { get; set; }
 
         /// <summary>
         /// BCH 2 Pass/Fail Display
-        ///Type : int BCH_Result_Pass 0 , BCH_Result_Fail 1
+        ///Type : int 1 = pass, 0 = fail
         /// </summary>
         public int intBCH2_Check { get; set; }
 
@@ -345,7 +345,7 @@ namespace BusinessLayer
         public void Clear_All_Info()
         {
 
-            // boDataAvailable is false until a second EPIRB data set is decoded.
+            // boDataAvailable is false until InputEPIRBdata loads a data set.
             boDataAvailable = false;
             stDecodedMessage = "";
             stPosition = "";
@@ -389,7 +389,7 @@ namespace BusinessLayer
             stHEXID = "";
             stHEXMESSAGE = "";
 
-            // 9 matches neither BCH_Result_Pass (0) nor BCH_Result_Fail (1), so a check that never
+            // 9 matches neither pass (1) nor fail (0), so a check that never
             // ran can be told apart from a result.
             intBCH_Check = 9;
             intBCH2_Check = 9;

@@ -52,8 +52,8 @@ namespace BusinessLayer
 
         /// <summary>
         /// National Location position from nibbles 10..13 and 24..27, formatted as "N|S deg°min'
-        /// ±min'sec". A 7-bit degree field of all ones (0x7F) means no position, and the text
-        /// "default" is used instead.
+        /// ±min'sec". A latitude degree field of 0x7F or a longitude degree field of 0xFF means no
+        /// position, and the text "default" is used instead.
         /// </summary>
         public string GetNationalLocationPosition()
         {
@@ -928,16 +928,14 @@ namespace BusinessLayer
                                         string sMMSI=iValue2.ToString();
                                         while(sMMSI.Length < 6)
                                             sMMSI = "0" + sMMSI;
-                                        string stTemp1 = sMMSI;
                                         Epirb_Def.stMaritimeMMSI = sMMSI;
 
                                         // The whole of nibble 11 is used as the specific-beacon
                                         // number, 0..15.
                                         int iValue1 = EPIRBinputchar[11];
                                         string sValue = iValue1.ToString();
-                                        string stTemp2 = sValue;
                                         Epirb_Def.stSpecificBeacon = sValue;
-                                        Epirb_Def.stDecodedMessage = "MMSI: " + stTemp1 + " Specific Beacon: " + stTemp2;
+                                        Epirb_Def.stDecodedMessage = "MMSI: " + sMMSI + " Specific Beacon: " + sValue;
 
                                         break;
                                     }
@@ -1030,8 +1028,7 @@ namespace BusinessLayer
                                             Epirb_Def.stDecodedMessage = Epirb_Def.stDecodedMessage + "  RLS ID: ";
                                             iPtr = 9;
                                             // Fourteen-bit ID: nibbles 9..11 and the top 2 bits of
-                                            // nibble 12. One zero is prepended below 10000, giving
-                                            // at least 5 digits.
+                                            // nibble 12. One zero is prepended below 10000.
                                             iValue1 = (EPIRBinputchar[iPtr]);
                                             iValue1 = (iValue1 << 4) + (EPIRBinputchar[iPtr + 1]);
                                             iValue1 = (iValue1 << 4) + (EPIRBinputchar[iPtr + 2]);
@@ -1721,13 +1718,13 @@ namespace BusinessLayer
             }
             // Stays 1 only if all 21 remainder bits equal the saved check bits. A single differing
             // bit gives 0.
-            int imiss = 1;
+            int iMatch = 1;
             for(int k = 61; k<= 81; k++)
             {
                 if (EPIRBBitdata[k] != BCH_Test[k - 61])
-                    imiss = 0;
+                    iMatch = 0;
             }
-            return imiss;
+            return iMatch;
         }
 
         /// <summary>
@@ -1793,14 +1790,14 @@ namespace BusinessLayer
                     }
                 }
             }
-            int imiss = 1;
+            int iMatch = 1;
             // BCH_Test holds bit tr at index tr - 2, so BCH_Test[k] here is received bit k + 2.
             for (int k = 26; k <= 37; k++)
             {
                 if (EPIRBBitdata[k] != BCH_Test[k])
-                    imiss = 0;
+                    iMatch = 0;
             }
-            return imiss;
+            return iMatch;
         }
 
         /// <summary>
@@ -1863,15 +1860,13 @@ namespace BusinessLayer
         /// </summary>
         public DateTime Get_Test_time()
         {
-            DateTime clTime = clAISDecodeFunction.Get_Test_Time(Epirb_Def.stInputString.Substring(4,11));
-            return clTime;
+            return clAISDecodeFunction.Get_Test_Time(Epirb_Def.stInputString.Substring(4,11));
         }
 
         public int Get_Unit_No()
         {
             // Characters 2 and 3 of the raw input, read as one hex byte.
-            int iValue = Int16.Parse(Epirb_Def.stInputString.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
-            return iValue;
+            return Int16.Parse(Epirb_Def.stInputString.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
         }
 
         /// <summary>
