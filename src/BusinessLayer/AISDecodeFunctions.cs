@@ -151,8 +151,8 @@ namespace BusinessLayer
             // "123.4".
             if (iCOG < 3600)
             {
-                int COGInteger = (int)(iCOG / 10);
-                strCOG = COGInteger.ToString() + "." + ((int)(iCOG - (iCOG / 10) * 10)).ToString();
+                int COGInteger = iCOG / 10;
+                strCOG = COGInteger.ToString() + "." + (iCOG - (iCOG / 10) * 10).ToString();
             }
             return strCOG;
         } 
@@ -162,8 +162,8 @@ namespace BusinessLayer
             // Units of 0.1 knot; 1023 is "not available", and 1022 still prints as 102.2.
             if (iSOG < 1023)
             {
-                int SOGInteger = (int)(iSOG / 10);
-                strSOG = SOGInteger.ToString() + "." + ((int)(iSOG - (iSOG / 10) * 10)).ToString()+" Knots";
+                int SOGInteger = iSOG / 10;
+                strSOG = SOGInteger.ToString() + "." + (iSOG - (iSOG / 10) * 10).ToString()+" Knots";
             }
             return strSOG;
         }
@@ -203,8 +203,8 @@ namespace BusinessLayer
             // Zero means not available; units of 0.1 m, so 85 gives "8.5m".
             if (iDRAUGHT > 0)
             {
-                int DRAUGHTInteger = (int)(iDRAUGHT / 10);
-                strDRAUGHT = DRAUGHTInteger.ToString() + "." + ((int)(iDRAUGHT - (iDRAUGHT / 10) * 10)).ToString()+"m";
+                int DRAUGHTInteger = iDRAUGHT / 10;
+                strDRAUGHT = DRAUGHTInteger.ToString() + "." + (iDRAUGHT - (iDRAUGHT / 10) * 10).ToString()+"m";
             }
             return strDRAUGHT;
         }
@@ -422,10 +422,8 @@ namespace BusinessLayer
         {
             //! Calculate TELEX Frequency
             int[] iFrq_Fault = new int[] { 21745, 41775, 62680, 83765, 125200, 166950 };
-            string strFrq = "";
             // Throws for an index outside 0-5.
-            strFrq = (iFrq_Fault[iFrq] / 10f).ToString();
-            return strFrq;
+            return (iFrq_Fault[iFrq] / 10f).ToString();
         }
         public void Decode_TELEX_String(string AIS_Hex_Data)
         {

@@ -534,7 +534,7 @@ namespace BusinessLayer
                     AIS_Def.ShipName = AIS_Def.ShipName.Substring(0, AIS_Def.ShipName.Length - 1);
                 }
                 AIS_Def.ShipType = int.Parse(AIS_Hex_Data.Substring(74, 2), System.Globalization.NumberStyles.HexNumber);
-                AIS_Def.stShipType = generate_ship_cargo_type(AIS_Def.ShipType, 0);
+                AIS_Def.stShipType = generate_ship_cargo_type(AIS_Def.ShipType, (int)AISDecodeFunctions.AIS_SHIP_TYPE_1.eSHIP_TYPE_CATEGORY);
                 AIS_Def.stShipCargo = generate_ship_cargo_type(AIS_Def.ShipType, 1);
                 // Ship dimensions A to D are packed into one 30-bit value. Length is A + B and
                 // beam is C + D.
@@ -654,7 +654,7 @@ namespace BusinessLayer
                 else
                 {
                     AIS_Def.ShipType = int.Parse(AIS_Hex_Data.Substring(26, 2), System.Globalization.NumberStyles.HexNumber);
-                    AIS_Def.stShipType = generate_ship_cargo_type(AIS_Def.ShipType, 0);
+                    AIS_Def.stShipType = generate_ship_cargo_type(AIS_Def.ShipType, (int)AISDecodeFunctions.AIS_SHIP_TYPE_1.eSHIP_TYPE_CATEGORY);
                     AIS_Def.stShipCargo = generate_ship_cargo_type(AIS_Def.ShipType, 1);
                     AIS_Def.VendorID = "";
                     for (_ii1 = 28; _ii1 < 38; _ii1 += 3)
@@ -860,8 +860,7 @@ namespace BusinessLayer
             }
 
 
-            // From here, _IP1 is the offset of the measurement block, computed like the AIS
-            // pointer as length * 2 + 18.
+            // From here, _IP1 is the offset of the measurement block, computed as length * 2 + 18.
             _IP1 = _IP1 * 2 + 18;
             if (_Format_type == 7)
             {
@@ -1045,7 +1044,7 @@ namespace BusinessLayer
                 }
             }
 
-            if (ReturnSelect == 0)
+            if (ReturnSelect == (int)AISDecodeFunctions.AIS_SHIP_TYPE_1.eSHIP_TYPE_CATEGORY)
             {
                 return _ship_type_temp;
             }

@@ -205,7 +205,7 @@ namespace BusinessLayer
 
 		public int intMsg8_Quality { get; set; }
 		/// <summary>
-		/// Clear all the AIS Data structure member variables of given instance to 0
+		/// Clear the AIS Data structure member variables of given instance
 		/// </summary>
 		public void Clear_All_Info()
 		{
