@@ -26,10 +26,10 @@ namespace SyviRen
         /// </summary>
         private void Generate_AIS_Report(int iReportType)
         {
-            // compoundData is the decoder's own data set, and each Decode_* call below overwrites
+            // MyAisdatadefinition is the decoder's own data set, and each Decode_* call below overwrites
             // it. compound keeps values across records, so each record only adds or replaces the
             // fields its message type carries.
-            BusinessLayer.AisDataDefinition compoundData = pAIS_Decode.Aisdatadefinition;
+            BusinessLayer.AisDataDefinition MyAisdatadefinition = pAIS_Decode.Aisdatadefinition;
             BusinessLayer.AisDataDefinition compound = new BusinessLayer.AisDataDefinition();
             BusinessLayer.AISDecodeFunctions DecodeFunctions = new BusinessLayer.AISDecodeFunctions();
 
@@ -84,84 +84,83 @@ namespace SyviRen
                             // 17.12.2008 - Added
                             if (compound.StartTestTime.Year.ToString() == "1")
                             {
-                                compound.StartTestTime = compoundData.AISMsg_TestTime;
+                                compound.StartTestTime = MyAisdatadefinition.AISMsg_TestTime;
                             }
 
                             // Only the low four bits of the unit number are kept, because masking
                             // 0x1f then 0x0f leaves just the 0x0f bits. For example, 0x1B becomes
                             // 0x0B, which is 11.
-                            int iAISInfo = (compoundData.AIS_Unit_No & 0x1f) & 0x0f;
-                            compound.AIS_Unit_No = iAISInfo;
+                            compound.AIS_Unit_No = (MyAisdatadefinition.AIS_Unit_No & 0x1f) & 0x0f;
 
                             // Common info to all message types found below
-                            if ((compoundData.AIS_Msg_Type == 1) || (compoundData.AIS_Msg_Type == 2) || (compoundData.AIS_Msg_Type == 3))
+                            if ((MyAisdatadefinition.AIS_Msg_Type == 1) || (MyAisdatadefinition.AIS_Msg_Type == 2) || (MyAisdatadefinition.AIS_Msg_Type == 3))
                             {
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.iNavigationalStatus = compoundData.iNavigationalStatus;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
-                                compound.RateOfTurn = compoundData.RateOfTurn;
-                                compound.SpeedOverGround = compoundData.SpeedOverGround;
-                                compound.PositionalAccuracy = compoundData.PositionalAccuracy;
-                                compound.PositionLongitude = compoundData.PositionLongitude;
-                                compound.PositionLatitude = compoundData.PositionLatitude;
-                                compound.CourseOverGround = compoundData.CourseOverGround;
-                                compound.TrueHeading = compoundData.TrueHeading;
-                                compound.TimeStamp = compoundData.TimeStamp;
-                                compound.SpecialManoeuvreindicator = compoundData.SpecialManoeuvreindicator;
-                                compound.RAIM_flag = compoundData.RAIM_flag;
-                                compound.CommunicationState = compoundData.CommunicationState;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.iNavigationalStatus = MyAisdatadefinition.iNavigationalStatus;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
+                                compound.RateOfTurn = MyAisdatadefinition.RateOfTurn;
+                                compound.SpeedOverGround = MyAisdatadefinition.SpeedOverGround;
+                                compound.PositionalAccuracy = MyAisdatadefinition.PositionalAccuracy;
+                                compound.PositionLongitude = MyAisdatadefinition.PositionLongitude;
+                                compound.PositionLatitude = MyAisdatadefinition.PositionLatitude;
+                                compound.CourseOverGround = MyAisdatadefinition.CourseOverGround;
+                                compound.TrueHeading = MyAisdatadefinition.TrueHeading;
+                                compound.TimeStamp = MyAisdatadefinition.TimeStamp;
+                                compound.SpecialManoeuvreindicator = MyAisdatadefinition.SpecialManoeuvreindicator;
+                                compound.RAIM_flag = MyAisdatadefinition.RAIM_flag;
+                                compound.CommunicationState = MyAisdatadefinition.CommunicationState;
 
                             }
-                            else if ((compoundData.AIS_Msg_Type == 4) || (compoundData.AIS_Msg_Type == 11))
+                            else if ((MyAisdatadefinition.AIS_Msg_Type == 4) || (MyAisdatadefinition.AIS_Msg_Type == 11))
                             {
                                 // This type contains UTC & data
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
-                                compound.UTC_Date = compoundData.UTC_Date;
-                                compound.UTC_Time = compoundData.UTC_Time;
-                                compound.PositionalAccuracy = compoundData.PositionalAccuracy;
-                                compound.PositionLongitude = compoundData.PositionLongitude;
-                                compound.PositionLatitude = compoundData.PositionLatitude;
-                                compound.TypeOfElectronicPositionDevice = compoundData.TypeOfElectronicPositionDevice;
-                                compound.RAIM_flag = compoundData.RAIM_flag;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
+                                compound.UTC_Date = MyAisdatadefinition.UTC_Date;
+                                compound.UTC_Time = MyAisdatadefinition.UTC_Time;
+                                compound.PositionalAccuracy = MyAisdatadefinition.PositionalAccuracy;
+                                compound.PositionLongitude = MyAisdatadefinition.PositionLongitude;
+                                compound.PositionLatitude = MyAisdatadefinition.PositionLatitude;
+                                compound.TypeOfElectronicPositionDevice = MyAisdatadefinition.TypeOfElectronicPositionDevice;
+                                compound.RAIM_flag = MyAisdatadefinition.RAIM_flag;
                             }
-                            else if (compoundData.AIS_Msg_Type == 5)
+                            else if (MyAisdatadefinition.AIS_Msg_Type == 5)
                             {
                                 // Additional info available in this message type. No observation space in individual ship field since this info gives name of object
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
-                                compound.ImoNo = compoundData.ImoNo;
-                                compound.CallSign = compoundData.CallSign;
-                                compound.ShipName = compoundData.ShipName;
-                                compound.ShipType = compoundData.ShipType;
-                                compound.stShipType = compoundData.stShipType;
-                                compound.stShipCargo = compoundData.stShipCargo;
-                                compound.ShipDimensionA = compoundData.ShipDimensionA;
-                                compound.ShipDimensionB = compoundData.ShipDimensionB;
-                                compound.ShipDimensionC = compoundData.ShipDimensionC;
-                                compound.ShipDimensionD = compoundData.ShipDimensionD;
-                                compound.ShipsLength = compoundData.ShipsLength;
-                                compound.ShipsBeam = compoundData.ShipsBeam;
-                                compound.TypeOfElectronicPositionDevice = compoundData.TypeOfElectronicPositionDevice;
-                                compound.EstimateTimeOfArrival = compoundData.EstimateTimeOfArrival;
-                                compound.ShipDraught = compoundData.ShipDraught;
-                                compound.Destination = compoundData.Destination;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
+                                compound.ImoNo = MyAisdatadefinition.ImoNo;
+                                compound.CallSign = MyAisdatadefinition.CallSign;
+                                compound.ShipName = MyAisdatadefinition.ShipName;
+                                compound.ShipType = MyAisdatadefinition.ShipType;
+                                compound.stShipType = MyAisdatadefinition.stShipType;
+                                compound.stShipCargo = MyAisdatadefinition.stShipCargo;
+                                compound.ShipDimensionA = MyAisdatadefinition.ShipDimensionA;
+                                compound.ShipDimensionB = MyAisdatadefinition.ShipDimensionB;
+                                compound.ShipDimensionC = MyAisdatadefinition.ShipDimensionC;
+                                compound.ShipDimensionD = MyAisdatadefinition.ShipDimensionD;
+                                compound.ShipsLength = MyAisdatadefinition.ShipsLength;
+                                compound.ShipsBeam = MyAisdatadefinition.ShipsBeam;
+                                compound.TypeOfElectronicPositionDevice = MyAisdatadefinition.TypeOfElectronicPositionDevice;
+                                compound.EstimateTimeOfArrival = MyAisdatadefinition.EstimateTimeOfArrival;
+                                compound.ShipDraught = MyAisdatadefinition.ShipDraught;
+                                compound.Destination = MyAisdatadefinition.Destination;
                             }
-                            else if (compoundData.AIS_Msg_Type == 12)
+                            else if (MyAisdatadefinition.AIS_Msg_Type == 12)
                             {
                                 // Extra message id.
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
-                                compound.Message_12_Text = compoundData.Message_12_Text;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
+                                compound.Message_12_Text = MyAisdatadefinition.Message_12_Text;
 
-                                compound.DestinationID = compoundData.DestinationID;
+                                compound.DestinationID = MyAisdatadefinition.DestinationID;
                                 
                             }
-                            else if (compoundData.AIS_Msg_Type == 14)
+                            else if (MyAisdatadefinition.AIS_Msg_Type == 14)
                             {
                                 // Text data to display in for safety to ships 
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
                                 // Do not overwrite an SART messages from the EPIRB-AIS or the EPIRB-AIS message.
                                 if (compound.Message_14_Text.Contains("EPIRB"))
                                 {
@@ -169,109 +168,109 @@ namespace SyviRen
                                     {
                                         compound.Message_14_Text = "";
                                     }
-                                    compound.Message_14_Text = compound.Message_14_Text + " / " + compoundData.Message_14_Text;
-                                    compound.Message_14_UID_Text = compoundData.Message_14_Text;
+                                    compound.Message_14_Text = compound.Message_14_Text + " / " + MyAisdatadefinition.Message_14_Text;
+                                    compound.Message_14_UID_Text = MyAisdatadefinition.Message_14_Text;
                                 }
                                 else
                                 {
-                                    compound.Message_14_Text = compoundData.Message_14_Text;
+                                    compound.Message_14_Text = MyAisdatadefinition.Message_14_Text;
                                     compound.Message_14_UID_Text = "";
                                 }
                             }
-                            else if (compoundData.AIS_Msg_Type == 8)
+                            else if (MyAisdatadefinition.AIS_Msg_Type == 8)
                             {
                                 // Message 8 is inland AIS message.
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
-                                compound.stMsg8_ENI = compoundData.stMsg8_ENI;
-                                compound.intMsg8_APP_ID = compoundData.intMsg8_APP_ID;
-                                compound.intMsg8_Beam = compoundData.intMsg8_Beam;
-                                compound.intMsg8_Draught = compoundData.intMsg8_Draught;
-                                compound.intMsg8_HzCargo = compoundData.intMsg8_HzCargo;
-                                compound.intMsg8_Length = compoundData.intMsg8_Length;
-                                compound.intMsg8_Load = compoundData.intMsg8_Load;
-                                compound.intMsg8_Quality = compoundData.intMsg8_Quality;
-                                compound.intMsg8_Type = compoundData.intMsg8_Type;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
+                                compound.stMsg8_ENI = MyAisdatadefinition.stMsg8_ENI;
+                                compound.intMsg8_APP_ID = MyAisdatadefinition.intMsg8_APP_ID;
+                                compound.intMsg8_Beam = MyAisdatadefinition.intMsg8_Beam;
+                                compound.intMsg8_Draught = MyAisdatadefinition.intMsg8_Draught;
+                                compound.intMsg8_HzCargo = MyAisdatadefinition.intMsg8_HzCargo;
+                                compound.intMsg8_Length = MyAisdatadefinition.intMsg8_Length;
+                                compound.intMsg8_Load = MyAisdatadefinition.intMsg8_Load;
+                                compound.intMsg8_Quality = MyAisdatadefinition.intMsg8_Quality;
+                                compound.intMsg8_Type = MyAisdatadefinition.intMsg8_Type;
 
                             }
-                            else if (compoundData.AIS_Msg_Type == 21)
+                            else if (MyAisdatadefinition.AIS_Msg_Type == 21)
                             {
                                 // Contents of message 21 
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
-                                compound.AIS_Type_Of_Aton = compoundData.AIS_Type_Of_Aton;
-                                compound.NameOfAton = compoundData.NameOfAton;
-                                compound.PositionalAccuracy = compoundData.PositionalAccuracy;
-                                compound.PositionLongitude = compoundData.PositionLongitude;
-                                compound.PositionLatitude = compoundData.PositionLatitude;
-                                compound.ShipDimensionA = compoundData.ShipDimensionA;
-                                compound.ShipDimensionB = compoundData.ShipDimensionB;
-                                compound.ShipDimensionC = compoundData.ShipDimensionC;
-                                compound.ShipDimensionD = compoundData.ShipDimensionD;
-                                compound.TypeOfElectronicPositionDevice = compoundData.TypeOfElectronicPositionDevice;            
-                                compound.TimeStamp = compoundData.TimeStamp;
-                                compound.intOff_Position_Indicator = compoundData.intOff_Position_Indicator;
-                                compound.intAtoN_Status = compoundData.intAtoN_Status;
-                                compound.RAIM_flag = compoundData.RAIM_flag;
-                                compound.VirtualAtonFlag = compoundData.VirtualAtonFlag;
-                                compound.AssignedModeFlag = compoundData.AssignedModeFlag;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
+                                compound.AIS_Type_Of_Aton = MyAisdatadefinition.AIS_Type_Of_Aton;
+                                compound.NameOfAton = MyAisdatadefinition.NameOfAton;
+                                compound.PositionalAccuracy = MyAisdatadefinition.PositionalAccuracy;
+                                compound.PositionLongitude = MyAisdatadefinition.PositionLongitude;
+                                compound.PositionLatitude = MyAisdatadefinition.PositionLatitude;
+                                compound.ShipDimensionA = MyAisdatadefinition.ShipDimensionA;
+                                compound.ShipDimensionB = MyAisdatadefinition.ShipDimensionB;
+                                compound.ShipDimensionC = MyAisdatadefinition.ShipDimensionC;
+                                compound.ShipDimensionD = MyAisdatadefinition.ShipDimensionD;
+                                compound.TypeOfElectronicPositionDevice = MyAisdatadefinition.TypeOfElectronicPositionDevice;            
+                                compound.TimeStamp = MyAisdatadefinition.TimeStamp;
+                                compound.intOff_Position_Indicator = MyAisdatadefinition.intOff_Position_Indicator;
+                                compound.intAtoN_Status = MyAisdatadefinition.intAtoN_Status;
+                                compound.RAIM_flag = MyAisdatadefinition.RAIM_flag;
+                                compound.VirtualAtonFlag = MyAisdatadefinition.VirtualAtonFlag;
+                                compound.AssignedModeFlag = MyAisdatadefinition.AssignedModeFlag;
                 
                             }
-                            else if (compoundData.AIS_Msg_Type == 24)
+                            else if (MyAisdatadefinition.AIS_Msg_Type == 24)
                             {
                                 // Contents of message 24
-                                compound.AIS_Msg_Type = compoundData.AIS_Msg_Type;
-                                compound.AIS_MMSI_Number = compoundData.AIS_MMSI_Number;
+                                compound.AIS_Msg_Type = MyAisdatadefinition.AIS_Msg_Type;
+                                compound.AIS_MMSI_Number = MyAisdatadefinition.AIS_MMSI_Number;
 
                                 // This is using 10-bit, text 6 bits format Two different types 
-                                if (compoundData.ShipName != "")
+                                if (MyAisdatadefinition.ShipName != "")
                                 {
-                                    compound.ShipName = compoundData.ShipName;
+                                    compound.ShipName = MyAisdatadefinition.ShipName;
 
                                 }
                                 else
                                 {
-                                    if (compoundData.CallSign != "")
+                                    if (MyAisdatadefinition.CallSign != "")
                                     {
-                                        compound.CallSign = compoundData.CallSign;
+                                        compound.CallSign = MyAisdatadefinition.CallSign;
                                     }
-                                    compound.VendorID = compoundData.VendorID;
-                                    compound.ShipDimensionA = compoundData.ShipDimensionA;
-                                    compound.ShipDimensionB = compoundData.ShipDimensionB;
-                                    compound.ShipDimensionC = compoundData.ShipDimensionC;
-                                    compound.ShipDimensionD = compoundData.ShipDimensionD;
-                                    compound.ShipsBeam = compoundData.ShipsBeam;
-                                    compound.ShipsLength = compoundData.ShipsLength;
-                                    compound.ShipType = compoundData.ShipType;
-                                    compound.stShipType = compoundData.stShipType;
-                                    compound.stShipCargo = compoundData.stShipCargo;
+                                    compound.VendorID = MyAisdatadefinition.VendorID;
+                                    compound.ShipDimensionA = MyAisdatadefinition.ShipDimensionA;
+                                    compound.ShipDimensionB = MyAisdatadefinition.ShipDimensionB;
+                                    compound.ShipDimensionC = MyAisdatadefinition.ShipDimensionC;
+                                    compound.ShipDimensionD = MyAisdatadefinition.ShipDimensionD;
+                                    compound.ShipsBeam = MyAisdatadefinition.ShipsBeam;
+                                    compound.ShipsLength = MyAisdatadefinition.ShipsLength;
+                                    compound.ShipType = MyAisdatadefinition.ShipType;
+                                    compound.stShipType = MyAisdatadefinition.stShipType;
+                                    compound.stShipCargo = MyAisdatadefinition.stShipCargo;
                                 }
                             }
 
                             // Generate the spectrum measurements in common part. 
-                            if (compoundData.AIS1_Frequency > 0)                       // Insert valid frequency for AIS 1
+                            if (MyAisdatadefinition.AIS1_Frequency > 0)                       // Insert valid frequency for AIS 1
                             {
-                                compound.AIS1_Frequency = compoundData.AIS1_Frequency;
-                                compound.AIS1_Level = compoundData.AIS1_Level;
-                                if (compoundData.AIS1_Forward > 0)                      // Power data for AIS 1
+                                compound.AIS1_Frequency = MyAisdatadefinition.AIS1_Frequency;
+                                compound.AIS1_Level = MyAisdatadefinition.AIS1_Level;
+                                if (MyAisdatadefinition.AIS1_Forward > 0)                      // Power data for AIS 1
                                 {
-                                    compound.AIS1_Forward = compoundData.AIS1_Forward;
-                                    compound.AIS1_Reverse = compoundData.AIS1_Reverse;
+                                    compound.AIS1_Forward = MyAisdatadefinition.AIS1_Forward;
+                                    compound.AIS1_Reverse = MyAisdatadefinition.AIS1_Reverse;
                                 }
                             }
-                            else if (compoundData.AIS2_Frequency > 0)                 // insert valid frequency for AIS 2
+                            else if (MyAisdatadefinition.AIS2_Frequency > 0)                 // insert valid frequency for AIS 2
                             {
-                                compound.AIS2_Frequency = compoundData.AIS2_Frequency;
-                                compound.AIS2_Level = compoundData.AIS2_Level;
-                                if (compoundData.AIS2_Forward > 0)                      // Power data for AIS 2
+                                compound.AIS2_Frequency = MyAisdatadefinition.AIS2_Frequency;
+                                compound.AIS2_Level = MyAisdatadefinition.AIS2_Level;
+                                if (MyAisdatadefinition.AIS2_Forward > 0)                      // Power data for AIS 2
                                 {
-                                    compound.AIS2_Forward = compoundData.AIS2_Forward;
-                                    compound.AIS2_Reverse = compoundData.AIS2_Reverse;
+                                    compound.AIS2_Forward = MyAisdatadefinition.AIS2_Forward;
+                                    compound.AIS2_Reverse = MyAisdatadefinition.AIS2_Reverse;
                                 }
                             }
 
 
-                        } catch (IOException E) //04
+                        } catch (IOException) //04
                         {
                             // Only an IOException from decoding is caught here. The loop then goes
                             // on with the next record.
@@ -287,14 +286,14 @@ namespace SyviRen
                         // with the TX check enable indicator. For example, 0x13 gives unit bits
                         // 0x13 and nibble 1. The data is taken only when the masked unit differs
                         // from the one already stored and the nibble equals eENABLE.
-                        iAISInfo = compoundData.AIS_Unit_No & 0x1f;
+                        iAISInfo = MyAisdatadefinition.AIS_Unit_No & 0x1f;
 
                         if (iAISInfo != compound.AIS_Unit_No)
                         {
-                            if (((compoundData.AIS_Unit_No & 0xf0) >> 4) == (int)BusinessLayer.AISDecodeFunctions.TX_CHECK_INDICATOR.eENABLE)
+                            if (((MyAisdatadefinition.AIS_Unit_No & 0xf0) >> 4) == (int)BusinessLayer.AISDecodeFunctions.TX_CHECK_INDICATOR.eENABLE)
                             {
-                                compound.AIS_Unit_No = compoundData.AIS_Unit_No;
-                                compound.iSimulateShipStatus = compoundData.iSimulateShipStatus;
+                                compound.AIS_Unit_No = MyAisdatadefinition.AIS_Unit_No;
+                                compound.iSimulateShipStatus = MyAisdatadefinition.iSimulateShipStatus;
                             }
                         }
                     }
@@ -308,14 +307,14 @@ namespace SyviRen
                         // for category 103 and only when that MMSI matches the AIS MMSI already
                         // collected. An AIS record must therefore come before the DSC record in
                         // the group, or the match fails against the cleared value.
-                        if ((compoundData.iVTSCategory == 103) && ((long)(compoundData.ui64DSCMMSI / 10) == compound.AIS_MMSI_Number))
+                        if ((MyAisdatadefinition.iVTSCategory == 103) && ((long)(MyAisdatadefinition.ui64DSCMMSI / 10) == compound.AIS_MMSI_Number))
                         {
-                            compound.ui64DSCMMSI = compoundData.ui64DSCMMSI;
-                            compound.iVTSCommand = compoundData.iVTSCommand;
-                            compound.iVTSCategory = compoundData.iVTSCategory;
-                            compound.CH_70_Frequency = compoundData.CH_70_Frequency;
-                            compound.CH70_Forward = compoundData.CH70_Forward;
-                            compound.CH70_Reverse = compoundData.CH70_Reverse;
+                            compound.ui64DSCMMSI = MyAisdatadefinition.ui64DSCMMSI;
+                            compound.iVTSCommand = MyAisdatadefinition.iVTSCommand;
+                            compound.iVTSCategory = MyAisdatadefinition.iVTSCategory;
+                            compound.CH_70_Frequency = MyAisdatadefinition.CH_70_Frequency;
+                            compound.CH70_Forward = MyAisdatadefinition.CH70_Forward;
+                            compound.CH70_Reverse = MyAisdatadefinition.CH70_Reverse;
                         }
                     }
                 } // Loop records
@@ -567,13 +566,13 @@ namespace SyviRen
                             // even though the NA test above uses the conversion text instead.
                             if ((compound.PositionLatitude == 0) && (compound.PositionLongitude == 0))
                             {
-                                theFields.SetField("TextBoxShipLatitude", "NA");                            // Select tick box 
-                                theFields.SetField("TextBoxShipLongitude", "NA");                            // Select tick box 
+                                theFields.SetField("TextBoxShipLatitude", "NA");
+                                theFields.SetField("TextBoxShipLongitude", "NA");
                             }
                             else
                             {
-                                theFields.SetField("TextBoxShipLatitude", DecodeFunctions.LatitudeConversion(compound.PositionLatitude));                            // Select tick box 
-                                theFields.SetField("TextBoxShipLongitude", DecodeFunctions.LongitudeConversion(compound.PositionLongitude));                            // Select tick box 
+                                theFields.SetField("TextBoxShipLatitude", DecodeFunctions.LatitudeConversion(compound.PositionLatitude));
+                                theFields.SetField("TextBoxShipLongitude", DecodeFunctions.LongitudeConversion(compound.PositionLongitude));
                             }
 
                             if (bMeasurements == true)
@@ -1594,7 +1593,7 @@ namespace SyviRen
                             groupBoxSaveResult.Visible = true;
                         }
                     } //04
-                    catch (IOException E)
+                    catch (IOException)
                     {
                         // Both lock failures and bad paths end up here. The message depends only
                         // on whether a destination folder was entered.
@@ -1614,7 +1613,7 @@ namespace SyviRen
                         // A limit box of File > Set limits is empty or not a number.
                         new MessageBoxV1(this.Left + 400, this.Top + 200, "Limit values incorrect, see File > Set limits.", "Zensavio PC Report Error");
                     }
-                }  // End iReporttype 2
+                }  // End template check
                 else
                 {
                     new MessageBoxV1(this.Left + 400, this.Top + 200, "Template file missing!", "Zensavio PC Report Error");
