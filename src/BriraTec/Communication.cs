@@ -30,8 +30,7 @@ namespace BriraTec
         /// <returns></returns>
         public string[] GetComPorts()
         {
-            string[] ports = SerialPort.GetPortNames();
-            return ports;
+            return SerialPort.GetPortNames();
         }
 
         public void Delay()

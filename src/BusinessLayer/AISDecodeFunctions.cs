@@ -425,18 +425,18 @@ namespace BusinessLayer
             // Throws for an index outside 0-5.
             return (iFrq_Fault[iFrq] / 10f).ToString();
         }
-        public void Decode_TELEX_String(string AIS_Hex_Data)
+        public void Decode_TELEX_String(string Hex_Data)
         {
             // Field offsets follow the record layout: unit number in chars 4-5, packed time in
             // chars 6-15, status in 16-17, frequency index in 18-19. Needs at least 20 characters.
             TELEX_Def.Clear_All_Info();
-            TELEX_Def.TestTime = clAISDecodeFunction.Get_Test_Time(AIS_Hex_Data.Substring(6, 10));
-            TELEX_Def.TELEX_Unit_No = int.Parse(AIS_Hex_Data.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-            int index = int.Parse(AIS_Hex_Data.Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
+            TELEX_Def.TestTime = clAISDecodeFunction.Get_Test_Time(Hex_Data.Substring(6, 10));
+            TELEX_Def.TELEX_Unit_No = int.Parse(Hex_Data.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+            int index = int.Parse(Hex_Data.Substring(18, 2), System.Globalization.NumberStyles.HexNumber);
             // The frequency index from the record picks both the table entry and the slot written,
             // so each record fills only its own slot and the other slots stay cleared.
             TELEX_Def.TELEX_FRQ[index] = Convert_to_TELEX_Freq(index);
-            TELEX_Def.TELEX_FRQ_Status[index] = clAISDecodeFunction.Get_Received_Status(int.Parse(AIS_Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber));
+            TELEX_Def.TELEX_FRQ_Status[index] = clAISDecodeFunction.Get_Received_Status(int.Parse(Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber));
         }
     }
     /// <summary>

@@ -346,7 +346,7 @@ namespace BusinessLayer
                     
                     // Reads nine single hex digits at the odd offsets 17 to 33 and joins their
                     // decimal values, adding commas after offsets 21 and 27; digits
-                    // 1,2,3,4,5,6,7,8,9 give "123,4567,89".
+                    // 1,2,3,4,5,6,7,8,9 give "123,456,789".
                     for (int ii = 17; ii < 34; ii += 2)
                     {
                         // A digit from A to F becomes two decimal characters, for example "C"

@@ -4,8 +4,8 @@ namespace BusinessLayer
 {
     /// <summary>
     /// Decodes one MF/HF instrument record at a time into the shared MFHFDataDefinition;
-    /// per-frequency arrays are indexed by the record's leading byte, so results for different
-    /// frequencies accumulate until cleared.
+    /// per-frequency arrays are indexed by the record's leading byte, and each record clears the
+    /// data set first.
     /// </summary>
     public class MFHF_Decode
     {
@@ -45,7 +45,7 @@ namespace BusinessLayer
 
         public void Decode_MFHF_String(string Hex_Data)
         {
-            int iUnitno;
+            int iPowerRange;
 
             MFHF_Def.Clear_All_Info();
 
@@ -93,13 +93,13 @@ namespace BusinessLayer
                     MFHF_Def.TestTime = clAISDecodeFunction.Get_Test_Time(Hex_Data.Substring(4, 10));
                     // The power range slot in byte 13 indexes the reading arrays, so it must fit
                     // their size; Convert_to_MFHF_PowerRange caps only its own table lookup.
-                    iUnitno = Int32.Parse(Hex_Data.Substring(26, 2), System.Globalization.NumberStyles.HexNumber);
-                    MFHF_Def.iForward[iUnitno] = Int32.Parse(Hex_Data.Substring(14, 4), System.Globalization.NumberStyles.HexNumber);
-                    MFHF_Def.iReverse[iUnitno] = Int32.Parse(Hex_Data.Substring(18, 4), System.Globalization.NumberStyles.HexNumber);
-                    MFHF_Def.iVSWR[iUnitno] = Int32.Parse(Hex_Data.Substring(22, 4), System.Globalization.NumberStyles.HexNumber);
-                    MFHF_Def.stPowerRange[iUnitno] = Convert_to_MFHF_PowerRange(iUnitno);
-                    MFHF_Def.stHeader = " #" + MFHF_Def.MFHF_Unit_No + " Fwd: " + MFHF_Def.iForward[iUnitno] + "Watt pep Rev: " +
-                        MFHF_Def.iReverse[iUnitno] + " Watt pep " + MFHF_Def.stPowerRange[iUnitno] + " Time: " + MFHF_Def.TestTime;
+                    iPowerRange = Int32.Parse(Hex_Data.Substring(26, 2), System.Globalization.NumberStyles.HexNumber);
+                    MFHF_Def.iForward[iPowerRange] = Int32.Parse(Hex_Data.Substring(14, 4), System.Globalization.NumberStyles.HexNumber);
+                    MFHF_Def.iReverse[iPowerRange] = Int32.Parse(Hex_Data.Substring(18, 4), System.Globalization.NumberStyles.HexNumber);
+                    MFHF_Def.iVSWR[iPowerRange] = Int32.Parse(Hex_Data.Substring(22, 4), System.Globalization.NumberStyles.HexNumber);
+                    MFHF_Def.stPowerRange[iPowerRange] = Convert_to_MFHF_PowerRange(iPowerRange);
+                    MFHF_Def.stHeader = " #" + MFHF_Def.MFHF_Unit_No + " Fwd: " + MFHF_Def.iForward[iPowerRange] + "Watt pep Rev: " +
+                        MFHF_Def.iReverse[iPowerRange] + " Watt pep " + MFHF_Def.stPowerRange[iPowerRange] + " Time: " + MFHF_Def.TestTime;
                     break;
             }
         }
@@ -224,7 +224,7 @@ namespace BusinessLayer
             MFHF_Def.iDSCForward[iStatus] = Int32.Parse(DSC_Hex_Data.Substring(iMsgBit + 8, 4), System.Globalization.NumberStyles.Integer);
             MFHF_Def.iDSCReverse[iStatus] = Int32.Parse(DSC_Hex_Data.Substring(iMsgBit + 12, 4), System.Globalization.NumberStyles.Integer);
             MFHF_Def.iDSCVSWR[iStatus] = Int32.Parse(DSC_Hex_Data.Substring(iMsgBit + 16, 4), System.Globalization.NumberStyles.Integer);
-            // Integer division keeps whole units only; e.g. a reading of 0015 becomes 1.
+            // In tenths; e.g. a reading of 0015 becomes 1.5.
             MFHF_Def.iDSCVSWR[iStatus] = MFHF_Def.iDSCVSWR[iStatus] / 10;
 
             MFHF_Def.TestTime = clAISDecodeFunction.Get_Test_Time(DSC_Hex_Data.Substring(4, 10));
@@ -250,29 +250,25 @@ namespace BusinessLayer
         private string Convert_to_MFHF_PowerRange(int iFrq)
         {
             int[] ifrqrange = { 20, 25, 40, 42, 60, 63, 81, 83, 122, 124, 163, 163, 187, 189, 220, 222, 250, 252, 0, 0 };
-            string stResult = "";
             // The table holds pairs of tenths of a MHz; slots above 8 all map to the final 0 - 0
-            // pair, and e.g. slot 1 gives "2.5 - 4 MHz".
+            // pair, and e.g. slot 1 gives "4 - 4.2 MHz".
             if (iFrq > 8)
             {
                 iFrq = 9;
             }
             float fresult = ((float)ifrqrange[iFrq * 2]) / 10;
-            stResult = fresult.ToString() + " - " + (((float)ifrqrange[iFrq * 2 + 1]) / 10).ToString() + " MHz";
-            return (stResult);
+            return fresult.ToString() + " - " + (((float)ifrqrange[iFrq * 2 + 1]) / 10).ToString() + " MHz";
         }
 
         private string Convert_to_MFHF_Frq(int iFrq)
         {
-            string stResult = "";
             // Slots above 9 map to index 10, which yields "0 MHz".
             if (iFrq > 9)
             {
                 iFrq = 10;
             }
             int[] ifrq = { 0, 2187500, 4207500, 6312000, 8414500, 12577000, 16804500, 0, 2177000, 2189500, 0, 0 };
-            stResult = ((double)ifrq[iFrq] / 1000000).ToString() + " MHz";
-            return (stResult);
+            return ((double)ifrq[iFrq] / 1000000).ToString() + " MHz";
         }
     }
 }

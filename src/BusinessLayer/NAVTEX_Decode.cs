@@ -54,18 +54,16 @@ namespace BusinessLayer
 			// Values are stored in tenths of a kHz. Index 0 gives 490 kHz, index 1 gives 4209.5
 			// kHz and index 2 gives 518 kHz.
 			int[] Unit_Frqdata = new int[3] { 4900, 42095, 5180 };
-			string stNAVTEX_Frq;
 			// iFrq must be 0 to 2, or the array lookup throws IndexOutOfRangeException.
-			stNAVTEX_Frq = (Unit_Frqdata[iFrq] / 10f).ToString() + " kHz"; //72666 - fractional NAVTEX Frequencies
-			return stNAVTEX_Frq;
+			return (Unit_Frqdata[iFrq] / 10f).ToString() + " kHz"; //72666 - fractional NAVTEX Frequencies
 		}
 
 
 		/// <summary>
 		/// This method is used to decode given NAVTEX sentence.
 		/// </summary>
-		/// <param name="AIS_Hex_Data">input NAVTEX Hex data</param>
-		public void Decode_NAVTEX_String(string AIS_Hex_Data)
+		/// <param name="Hex_Data">input NAVTEX Hex data</param>
+		public void Decode_NAVTEX_String(string Hex_Data)
 		{
 			// The record is cleared first so that a previous record's frequency and status cannot
 			// carry over into slots this record does not set.
@@ -75,11 +73,11 @@ namespace BusinessLayer
 			// Input shorter than 18 characters throws ArgumentOutOfRangeException, a null string
 			// throws NullReferenceException, and non-hex text makes int.Parse throw
 			// FormatException.
-			NAVTEX_Def.TestTime = clAISDecodeFunction.Get_Test_Time(AIS_Hex_Data.Substring(6, 10));
-			NAVTEX_Def.NAVTEX_Unit_No = int.Parse(AIS_Hex_Data.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-			NAVTEX_Def.iReceiveStatus = clAISDecodeFunction.Get_Received_Status(int.Parse(AIS_Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber));	//71925
+			NAVTEX_Def.TestTime = clAISDecodeFunction.Get_Test_Time(Hex_Data.Substring(6, 10));
+			NAVTEX_Def.NAVTEX_Unit_No = int.Parse(Hex_Data.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+			NAVTEX_Def.iReceiveStatus = clAISDecodeFunction.Get_Received_Status(int.Parse(Hex_Data.Substring(16, 2), System.Globalization.NumberStyles.HexNumber));	//71925
 
-			int nType = int.Parse(AIS_Hex_Data.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+			int nType = int.Parse(Hex_Data.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
 
 			// Only types 12, 13 and 14 carry a frequency result, and they map to slots 0, 1 and 2.
 			// For any other type both slot arrays stay "", while the unit number, test time and

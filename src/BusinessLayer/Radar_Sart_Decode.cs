@@ -27,7 +27,7 @@ namespace BusinessLayer
         }
 
         /// <summary>
-        /// Each pair of hex characters is one ASCII byte; only bytes 0x30 to 0x39 are kept as their
+        /// Each pair of hex characters is one ASCII byte; bytes 0x30 to 0x3F keep their second hex
         /// digit, every other byte becomes "." and the output is half the input length.
         /// </summary>
         public string ConvertAscii(string hex_To_Ascii)
@@ -37,7 +37,7 @@ namespace BusinessLayer
             {
                 if (hex_To_Ascii.Substring(i, 1) == "3")
                 {
-                    stResult += hex_To_Ascii.Substring(i + 1, 1).ToString();
+                    stResult += hex_To_Ascii.Substring(i + 1, 1);
                 }
                 else
                 {
@@ -47,15 +47,15 @@ namespace BusinessLayer
             return (stResult);
         }
 
-        public void Decode_Radar_Sart_String(string AIS_Hex_Data)
+        public void Decode_Radar_Sart_String(string Hex_Data)
         {
             Radar_SART_Def.Clear_All_Info();
-            Radar_SART_Def.TestTime = clAISDecodeFunction.Get_Test_Time(AIS_Hex_Data.Substring(4, 10));
-            Radar_SART_Def.Radar_Sart_Unit_No = Int32.Parse(AIS_Hex_Data.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+            Radar_SART_Def.TestTime = clAISDecodeFunction.Get_Test_Time(Hex_Data.Substring(4, 10));
+            Radar_SART_Def.Radar_Sart_Unit_No = Int32.Parse(Hex_Data.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
             
             // The frequency spans five bytes and the level three; byte 12 between them is skipped.
-            Radar_SART_Def.Radar_Sart_FRQ = ConvertAscii(AIS_Hex_Data.Substring(14, 10));
-            Radar_SART_Def.Radar_Sart_Level = ConvertAscii(AIS_Hex_Data.Substring(26, 6));
+            Radar_SART_Def.Radar_Sart_FRQ = ConvertAscii(Hex_Data.Substring(14, 10));
+            Radar_SART_Def.Radar_Sart_Level = ConvertAscii(Hex_Data.Substring(26, 6));
 
         }
     }

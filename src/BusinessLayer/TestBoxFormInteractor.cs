@@ -61,8 +61,7 @@ namespace BusinessLayer
         public string[] TransferAllTBData()
         {
             // ComPortName is passed on, but the called method runs its own port search.
-            string[] strData = GetAllRawRecordDataSetFromTestBox(ComPortName);
-            return strData;
+            return GetAllRawRecordDataSetFromTestBox(ComPortName);
         }
 
         /// <summary>
@@ -337,7 +336,6 @@ namespace BusinessLayer
                         incomingstring = incomingstring.Substring(0, pos);
                     }
 
-                    pos = incomingstring.IndexOf("$");
                     // Only lines longer than 5 characters are kept as records. This drops the
                     // terminator and blank lines.
                     if (incomingstring.Length > 5)
@@ -396,7 +394,6 @@ namespace BusinessLayer
                         incomingstring = incomingstring.Substring(0, pos);
                     }
 
-                    pos = incomingstring.IndexOf("$0");
                     if (incomingstring.Length > 5)
                     {
                         Array.Resize(ref stReturnListOfTestsFromTB, iCnt + 1);
@@ -475,8 +472,8 @@ namespace BusinessLayer
             int hour = (Int16.Parse(byte1, System.Globalization.NumberStyles.HexNumber) / 4);
             int min = (Int16.Parse(byte2, System.Globalization.NumberStyles.HexNumber) / 8) & 0x7F;
             int sec = Int16.Parse(byte3, System.Globalization.NumberStyles.HexNumber) & 0x7F;
-            int mon = (Int16.Parse(byte4, System.Globalization.NumberStyles.HexNumber) / 4) & 0x3F;
-            int day = Int16.Parse(byte5, System.Globalization.NumberStyles.HexNumber) & 0x1F;
+            int day = (Int16.Parse(byte4, System.Globalization.NumberStyles.HexNumber) / 4) & 0x3F;
+            int mon = Int16.Parse(byte5, System.Globalization.NumberStyles.HexNumber) & 0x1F;
             int year = Int16.Parse(byte6, System.Globalization.NumberStyles.HexNumber);
 
             // ToString("x") followed by a decimal parse turns a BCD byte into its decimal value.
@@ -501,9 +498,7 @@ namespace BusinessLayer
             st_Test_Time = "20" + year.ToString("X2");
             year = int.Parse(st_Test_Time, System.Globalization.NumberStyles.Integer);
 
-            DateTime dateTimeTestTime = new DateTime(year, day, mon, hour, min, sec);
-
-            return dateTimeTestTime;
+            return new DateTime(year, mon, day, hour, min, sec);
         }
 
     }

@@ -442,11 +442,9 @@ namespace BusinessLayer
         /// <returns></returns>
         private string Convert_to_VHF_DEF_Frq(int iFrq)
         {
-            // Pairs of channel and kHz. Any index above 7 is folded to 0, or to 1 when it is
+            // Pairs of channel and kHz. Any index above 7 is folded to 1, or to 0 when it is
             // exactly 10. Index 7 reads the last pair.
             int[] Units_Frq = new int[] { 6, 156300, 8, 156400, 9, 156450, 13, 156650, 16, 156800, 1, 1, 2, 2, 70, 156525 };
-            string stTemp = "";
-
             if (iFrq > 7)
             {
                 if (iFrq == 10) iFrq = 0;
@@ -454,8 +452,7 @@ namespace BusinessLayer
             }
             // Splits kHz into MHz and remainder. For example 156525 becomes "156.525". A remainder
             // under 100 loses its leading zeros, so 156050 becomes "156.50".
-            stTemp = "CH" + Units_Frq[iFrq * 2] + "-" + (Units_Frq[iFrq * 2 + 1] / 1000).ToString() + "." + (Units_Frq[iFrq * 2 + 1] - (Units_Frq[iFrq * 2 + 1] / 1000) * 1000).ToString() + " MHz";
-            return stTemp;
+            return "CH" + Units_Frq[iFrq * 2] + "-" + (Units_Frq[iFrq * 2 + 1] / 1000).ToString() + "." + (Units_Frq[iFrq * 2 + 1] - (Units_Frq[iFrq * 2 + 1] / 1000) * 1000).ToString() + " MHz";
         }
         #endregion
 
@@ -679,13 +676,13 @@ namespace BusinessLayer
         /// <summary>
         /// Get text for second telecommand or EOS command
         /// </summary>
-        /// <param name="iSecondTelecommand"></param>
+        /// <param name="iEOS"></param>
         /// <returns></returns>
-        public string Get_EOScommand_Text(int iSecondTelecommand)
+        public string Get_EOScommand_Text(int iEOS)
         {
             string stTemp = "";
 
-            switch (iSecondTelecommand )
+            switch (iEOS )
             {
                 case 117: // RQ
                     stTemp = "Ack. RQ";
