@@ -38,7 +38,7 @@ namespace SyviRen
             // Check that a unit is selected;
             if ((listBoxUnitGroup.SelectedIndex > -1) && (listBoxUnitGroup_Index.Items.Count >= listBoxUnitGroup.SelectedIndex))
             {
-                // Set the connection between listBoxUnitGroup and listBoxGroupIndex;
+                // Set the connection between listBoxUnitGroup and listBoxUnitGroup_Index;
                 listBoxUnitGroup_Index.SelectedIndex = listBoxUnitGroup.SelectedIndex;
 
                 // The index list holds, at the same position as each unit entry, the
@@ -152,14 +152,10 @@ namespace SyviRen
                 }
                 // Prepare display;
                 listBoxOutput.Items.Clear();
-                // stTemplate and stDestination are built here but are not used further in this
-                // method.
-                string stTemplate = textBoxTemplate.Text;
                 // The proposed file name is the MMSI plus the low four bits of the unit number.
                 // Example: MMSI 970123456 and unit 5 give "970123456_5.pdf".
                 string stDestHexFile = pNewAisData.AIS_MMSI_Number.ToString() + "_" + (pNewAisData.AIS_Unit_No & 0x0f).ToString() + ".pdf";
                 textBoxFileName.Text = stDestHexFile;
-                string stDestination = textBoxDestinationDir.Text + "\\" + stDestHexFile;
 
                 // Fill in the AIS info;
                 if (pNewAisData.AIS_MMSI_Number >= 974000000)
@@ -193,7 +189,7 @@ namespace SyviRen
                     {
                         // For these beacons, status 15 is shown as test mode and 14 as active. Any
                         // other status adds no status line.
-                        if (pNewAisData.iNavigationalStatus == 15) // test mode;
+                        if (pNewAisData.iNavigationalStatus == (int)BusinessLayer.AISDecodeFunctions.NAVIGATION_STATUS.eSART_TEST) // test mode;
                         {
                             if (pNewAisData.AIS_MMSI_Number.ToString().Substring(0, 3) == "970")
                                 textBox1.AppendText("Navigal status: AIS-SART under test");
@@ -202,7 +198,7 @@ namespace SyviRen
                             else if (pNewAisData.AIS_MMSI_Number.ToString().Substring(0, 3) == "974")
                                 textBox1.AppendText("Navigal status: EPIRB-AIS under test");
                         }
-                        else if (pNewAisData.iNavigationalStatus == 14) // not under command;
+                        else if (pNewAisData.iNavigationalStatus == (int)BusinessLayer.AISDecodeFunctions.NAVIGATION_STATUS.eSART_ACTIVE) // active;
                         {
                             if (pNewAisData.AIS_MMSI_Number.ToString().Substring(0, 3) == "970")
                                 textBox1.AppendText("Navigal status: AIS-SART active");
@@ -280,7 +276,7 @@ namespace SyviRen
                     pEPIRB_Data.Message_14_Text = pNewAisData.Message_14_Text;
                     // The 406 report group stays hidden unless a 406 record is decoded below.
                     groupBoxEPIRB_Report.Visible = false;
-                    // Set the connection between listBoxUnitGroup and listBoxGroupIndex;
+                    // Set the connection between listBoxUnitGroup and listBoxUnitGroup_Index;
                     listBoxUnitGroup_Index.SelectedIndex = listBoxUnitGroup.SelectedIndex;
                     // Now decode EPIRB messages; the first one starts the next range.
                     pEPIRB_Decode.InputEPIRBdata(listBoxRecords.Items[iStartDat].ToString());

@@ -56,7 +56,7 @@ namespace SyviRen
             this.setLimitsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.CheckForUpdtateAtStartupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.CheckForUpdateAtStartupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.checkForUpdatesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 
@@ -151,7 +151,7 @@ namespace SyviRen
             this.listBoxUnitGroup.Name = "listBoxUnitGroup";
             this.listBoxUnitGroup.Size = new System.Drawing.Size(330, 342);
             this.listBoxUnitGroup.TabIndex = 5;
-            this.listBoxUnitGroup.SelectedIndexChanged += new System.EventHandler(this.listBoxAIS_SelectedIndexChanged);
+            this.listBoxUnitGroup.SelectedIndexChanged += new System.EventHandler(this.listBoxUnitGroup_SelectedIndexChanged);
             // 
             // labelNo_Data
             // 
@@ -418,19 +418,19 @@ namespace SyviRen
             // settingsToolStripMenuItem
             // 
             this.settingsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.CheckForUpdtateAtStartupToolStripMenuItem});
+            this.CheckForUpdateAtStartupToolStripMenuItem});
             this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
             this.settingsToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
             this.settingsToolStripMenuItem.Text = "Settings";
             // 
-            // CheckForUpdtateAtStartupToolStripMenuItem
+            // CheckForUpdateAtStartupToolStripMenuItem
             // 
-            this.CheckForUpdtateAtStartupToolStripMenuItem.Checked = true;
-            this.CheckForUpdtateAtStartupToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.CheckForUpdtateAtStartupToolStripMenuItem.Name = "CheckForUpdtateAtStartupToolStripMenuItem";
-            this.CheckForUpdtateAtStartupToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
-            this.CheckForUpdtateAtStartupToolStripMenuItem.Text = "Auto check for updates";
-            this.CheckForUpdtateAtStartupToolStripMenuItem.Click += new System.EventHandler(this.getDataAtStartupToolStripMenuItem_Click);
+            this.CheckForUpdateAtStartupToolStripMenuItem.Checked = true;
+            this.CheckForUpdateAtStartupToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.CheckForUpdateAtStartupToolStripMenuItem.Name = "CheckForUpdateAtStartupToolStripMenuItem";
+            this.CheckForUpdateAtStartupToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
+            this.CheckForUpdateAtStartupToolStripMenuItem.Text = "Auto check for updates";
+            this.CheckForUpdateAtStartupToolStripMenuItem.Click += new System.EventHandler(this.CheckForUpdateAtStartupToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem
             // 
@@ -853,7 +853,7 @@ namespace SyviRen
         private System.Windows.Forms.ToolStripMenuItem setLimitsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem CheckForUpdtateAtStartupToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem CheckForUpdateAtStartupToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem checkForUpdatesToolStripMenuItem;
         private System.Windows.Forms.GroupBox groupBoxSaveResult;

@@ -172,11 +172,10 @@ public partial class Form1 : Form
                     listBoxOutput.Items.Clear();
 
                     string stOutputPDF = textBoxTemplate.Text;
-                    long StrMMSI = (long)AISFix_DataDefinitions.AIS_MMSI_Number;
                     // The file name uses only the low 4 bits of the unit number. For example, MMSI
                     // 974123456 with unit 0x13 gives "974123456_3.pdf". This replaces the template
                     // path read just above.
-                    stOutputPDF = StrMMSI.ToString() + "_" + (AISFix_DataDefinitions.AIS_Unit_No & 0x0F).ToString() + ".pdf";
+                    stOutputPDF = AISFix_DataDefinitions.AIS_MMSI_Number.ToString() + "_" + (AISFix_DataDefinitions.AIS_Unit_No & 0x0F).ToString() + ".pdf";
                     textBoxFileName.Text = stOutputPDF;
                     stOutputPDF = textBoxDestinationDir.Text + "\\" + stOutputPDF;
                     textBox1.Text = "Measurement made by " + lblTestBoxSerial.Text + " " + labelCalibrateDue.Text;
@@ -185,20 +184,20 @@ public partial class Form1 : Form
                     // The MMSI range picks the beacon type: 974xxxxxx is EPIRB-AIS, 972xxxxxx is
                     // MOB-AIS and 970xxxxxx is AIS-SART. The checks run from highest to lowest so
                     // each range wins over the ones below it.
-                    if ((long)AISFix_DataDefinitions.AIS_MMSI_Number >= 974000000)
+                    if (AISFix_DataDefinitions.AIS_MMSI_Number >= 974000000)
                     {
                         textBox1.AppendText("EPIRB-AIS beacon Unit # " + AISFix_DataDefinitions.AIS_Unit_No.ToString() + "  Date/Time: " + AISFix_DataDefinitions.StartTestTime);
                     }
-                    else if ((long)AISFix_DataDefinitions.AIS_MMSI_Number >= 972000000)
+                    else if (AISFix_DataDefinitions.AIS_MMSI_Number >= 972000000)
                     {
                         textBox1.AppendText("MOB-AIS beacon Unit # " + AISFix_DataDefinitions.AIS_Unit_No.ToString() + "  Date/Time: " + AISFix_DataDefinitions.StartTestTime);
                     }
-                    else if ((long)AISFix_DataDefinitions.AIS_MMSI_Number >= 970000000)
+                    else if (AISFix_DataDefinitions.AIS_MMSI_Number >= 970000000)
                     {
                         textBox1.AppendText("AIS SART beacon Unit # " + AISFix_DataDefinitions.AIS_Unit_No.ToString() + "  Date/Time: " + AISFix_DataDefinitions.StartTestTime);
                     }
 
-                    if ((long)AISFix_DataDefinitions.AIS_MMSI_Number >= 970000000)
+                    if (AISFix_DataDefinitions.AIS_MMSI_Number >= 970000000)
                     {
                         textBox1.AppendText(Environment.NewLine);
                         textBox1.AppendText(Environment.NewLine);
@@ -220,34 +219,34 @@ public partial class Form1 : Form
 
                         // Only MMSIs with 9 or more digits get a beacon status line. Status 15
                         // means under test and 14 means active; other values add nothing here.
-                        if (((long)AISFix_DataDefinitions.AIS_MMSI_Number).ToString().Length > 8)
+                        if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().Length > 8)
                         {
-                            if (AISFix_DataDefinitions.iNavigationalStatus == 15)
+                            if (AISFix_DataDefinitions.iNavigationalStatus == (int)BusinessLayer.AISDecodeFunctions.NAVIGATION_STATUS.eSART_TEST)
                             {
-                                if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "970")
+                                if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().Substring(0, 3) == "970")
                                 {
                                     textBox1.AppendText("Navigal status: AIS-SART under test");
                                 }
-                                else if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "972")
+                                else if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().Substring(0, 3) == "972")
                                 {
                                     textBox1.AppendText("Navigal status: MOB-AIS under test");
                                 }
-                                else if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "974")
+                                else if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().Substring(0, 3) == "974")
                                 {
                                     textBox1.AppendText("Navigal status: EPIRB-AIS under test");
                                 }
                             }
-                            else if (AISFix_DataDefinitions.iNavigationalStatus == 14)
+                            else if (AISFix_DataDefinitions.iNavigationalStatus == (int)BusinessLayer.AISDecodeFunctions.NAVIGATION_STATUS.eSART_ACTIVE)
                             {
-                                if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "970")
+                                if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().Substring(0, 3) == "970")
                                 {
                                     textBox1.AppendText("Navigal status: AIS-SART active");
                                 }
-                                else if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "972")
+                                else if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().Substring(0, 3) == "972")
                                 {
                                     textBox1.AppendText("Navigal status: MOB-AIS active");
                                 }
-                                else if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().Substring(0, 3) == "974")
+                                else if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().Substring(0, 3) == "974")
                                 {
                                     textBox1.AppendText("Navigal status: EPIRB-AIS active");
                                 }
@@ -288,7 +287,7 @@ public partial class Form1 : Form
                     }
                     textBox1.AppendText(Environment.NewLine);
 
-                    if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().StartsWith("974"))
+                    if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().StartsWith("974"))
                     {
                         textBox1.AppendText("AIS message received: " + AISFix_DataDefinitions.intAIS_SART_MsgCount + " packages.");
                     }
@@ -305,7 +304,7 @@ public partial class Form1 : Form
 
                     // Only EPIRB-AIS units (MMSI starting with 974) go on to the 406 MHz and 121.5
                     // MHz part.
-                    if (((long)(AISFix_DataDefinitions.AIS_MMSI_Number)).ToString().StartsWith("974"))
+                    if (AISFix_DataDefinitions.AIS_MMSI_Number.ToString().StartsWith("974"))
                     {
                         textBox1.AppendText(Environment.NewLine);
 
@@ -441,11 +440,11 @@ public partial class Form1 : Form
                     // Status 14 is shown as active, 15 as under test, and anything else as
                     // "NA".
                     string stNavStatus = "NA";
-                    if (AISFix_DataDefinitions.iNavigationalStatus == 14)
+                    if (AISFix_DataDefinitions.iNavigationalStatus == (int)BusinessLayer.AISDecodeFunctions.NAVIGATION_STATUS.eSART_ACTIVE)
                     {
                         stNavStatus = "active";
                     }
-                    else if (AISFix_DataDefinitions.iNavigationalStatus == 15)
+                    else if (AISFix_DataDefinitions.iNavigationalStatus == (int)BusinessLayer.AISDecodeFunctions.NAVIGATION_STATUS.eSART_TEST)
                     {
                         stNavStatus = "under test";
                     }

@@ -315,13 +315,13 @@ namespace SyviRen
                         // corner.
                         int intX = this.Left + 400;
                         int intY = this.Top + 200;
-                        MessageBoxV1 MyMessageBox = new MessageBoxV1(intX, intY, "Destination not specified!", "Zensavio PC Report Error");
+                        new MessageBoxV1(intX, intY, "Destination not specified!", "Zensavio PC Report Error");
                     }
                     else
                     {
                         int intX = this.Left + 400;
                         int intY = this.Top + 200;
-                        MessageBoxV1 MyMessageBox = new MessageBoxV1(intX, intY, "Output File in use or destination text incorrect.", "Zensavio PC Report Error");
+                        new MessageBoxV1(intX, intY, "Output File in use or destination text incorrect.", "Zensavio PC Report Error");
                     }
 
                 }
@@ -345,7 +345,7 @@ namespace SyviRen
             SetField("TransmittedCallSign-2", MyEPIRBdatadefinition406.stMaritimeRCS + MyEPIRBdatadefinition406.stMaritmeSerial + MyEPIRBdatadefinition406.stAircraftInfo);
             // The AIS MMSI is only added in front of the HEX ID when it has 9 or more
             // digits, so an unset 0 is not printed.
-            if (((long)(MyEPIRBdatadefinition406.AIS_MMSI_Number)).ToString().Length > 8)
+            if (MyEPIRBdatadefinition406.AIS_MMSI_Number.ToString().Length > 8)
             {
                 SetField("HEX code-2", MyEPIRBdatadefinition406.AIS_MMSI_Number.ToString() + " / " + MyEPIRBdatadefinition406.stHEXID);
             }

@@ -82,7 +82,7 @@ namespace SyviRen
                     sw.WriteLine(textBoxCH70_Reverse.Text);
                     if (checkUseLimits.Checked == true) { sw.WriteLine("UseLimitsOn"); }
                     else { sw.WriteLine("UseLimitsOff"); }
-                    if (CheckForUpdtateAtStartupToolStripMenuItem.Checked == true) { sw.WriteLine("AutocheckOn"); }
+                    if (CheckForUpdateAtStartupToolStripMenuItem.Checked == true) { sw.WriteLine("AutocheckOn"); }
                     else { sw.WriteLine("AutocheckOff"); }
                 }
             }
@@ -155,8 +155,8 @@ namespace SyviRen
                         stLine = sr.ReadLine();
                         if (stLine != null)
                         {
-                            if (stLine.Contains("AutocheckOn"))  { CheckForUpdtateAtStartupToolStripMenuItem.Checked = true; }
-                            else { CheckForUpdtateAtStartupToolStripMenuItem.Checked = false; }
+                            if (stLine.Contains("AutocheckOn"))  { CheckForUpdateAtStartupToolStripMenuItem.Checked = true; }
+                            else { CheckForUpdateAtStartupToolStripMenuItem.Checked = false; }
                         }
                     }
                 }
@@ -220,7 +220,7 @@ namespace SyviRen
                 // Every message in this form uses the same offsets.
                 popupleftoffset = this.Left + 400;
                 popuptopoffset = this.Top + 200;
-                MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
+                new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
                 this.buttonReportTemplate.Focus();
             }
         }
@@ -235,16 +235,16 @@ namespace SyviRen
                 // Keeps the user's measurement choice. AIS-SART and EPIRB-AIS reports always
                 // include measurements, and the original setting is put back once the report is
                 // done.
-                bool myvar = false;
+                bool bMeasurements = false;
 
-                if(checkBoxShowMeasurements.Checked == true) { myvar = true; } 
+                if(checkBoxShowMeasurements.Checked == true) { bMeasurements = true; } 
 
                 // SelectedItem must be set here, or ToString throws.
                 if (listBoxUnitGroupType.SelectedItem.ToString() == "AIS-SART") { checkBoxShowMeasurements.Checked = true; }
                 if (listBoxUnitGroupType.SelectedItem.ToString() == "EPIRB-AIS") { checkBoxShowMeasurements.Checked = true; }
                 Generate_AIS_Report(2);
 
-                checkBoxShowMeasurements.Checked = myvar;
+                checkBoxShowMeasurements.Checked = bMeasurements;
             }
             else
             {
@@ -253,14 +253,14 @@ namespace SyviRen
                     int popupleftoffset, popuptopoffset;
                     popupleftoffset = this.Left + 400;
                     popuptopoffset = this.Top + 200;
-                    MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Destination not specified!", "Zensavio PC Report Error");
+                    new MessageBoxV1(popupleftoffset, popuptopoffset, "Destination not specified!", "Zensavio PC Report Error");
                 }
                 else
                 {
                     int popupleftoffset, popuptopoffset;
                     popupleftoffset = this.Left + 400;
                     popuptopoffset = this.Top + 200;
-                    MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
+                    new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
                 }
             }
         }
@@ -291,7 +291,7 @@ namespace SyviRen
                 int popupleftoffset, popuptopoffset;
                 popupleftoffset = this.Left + 400;
                 popuptopoffset = this.Top + 200;
-                MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
+                new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
                 this.buttonReportTemplate.Focus();
             }
 
@@ -353,7 +353,7 @@ namespace SyviRen
             int popupleftoffset, popuptopoffset;
             popupleftoffset = this.Left + 400;
             popuptopoffset = this.Top + 200;
-            AboutForm H1 = new AboutForm(popupleftoffset,popuptopoffset);
+            new AboutForm(popupleftoffset,popuptopoffset);
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -423,7 +423,7 @@ namespace SyviRen
                 int popupleftoffset, popuptopoffset;
                 popupleftoffset = this.Left + 400;
                 popuptopoffset = this.Top + 200;
-                MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
+                new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
             }
         }
 
@@ -453,7 +453,7 @@ namespace SyviRen
                 int popupleftoffset, popuptopoffset;
                 popupleftoffset = this.Left + 400;
                 popuptopoffset = this.Top + 200;
-                MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
+                new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
             }
 
             Generate_Fields_Report(2);
@@ -551,14 +551,14 @@ namespace SyviRen
                                     }
                                     else
                                     {
-                                        MessageBoxV1 f5 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
+                                        new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
                                     }
                                 }
                                 catch (IOException)
                                 {
                                     popupleftoffset = this.Left + 400;
                                     popuptopoffset = this.Top + 200;
-                                    MessageBoxV1 f4 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
+                                    new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
                                 }
                             }
                         }
@@ -567,7 +567,7 @@ namespace SyviRen
                             int popupleftoffset, popuptopoffset;
                             popupleftoffset = this.Left + 400;
                             popuptopoffset = this.Top + 200;
-                            MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, "ZENSAVIO PC Report is up to date.", stNote);
+                            new MessageBoxV1(popupleftoffset, popuptopoffset, "ZENSAVIO PC Report is up to date.", stNote);
                         }
                     }
                 }
@@ -576,7 +576,7 @@ namespace SyviRen
                     int popupleftoffset, popuptopoffset;
                     popupleftoffset = this.Left + 400;
                     popuptopoffset = this.Top + 200;
-                    MessageBoxV1 f2 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
+                    new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
                 }
             }
             catch (System.Net.WebException)
@@ -587,7 +587,7 @@ namespace SyviRen
                     int popupleftoffset, popuptopoffset;
                     popupleftoffset = this.Left + 400;
                     popuptopoffset = this.Top + 200;
-                    MessageBoxV1 f0 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
+                    new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
                 }
             }
             catch (IOException)
@@ -595,7 +595,7 @@ namespace SyviRen
                 int popupleftoffset, popuptopoffset;
                 popupleftoffset = this.Left + 400;
                 popuptopoffset = this.Top + 200;
-                MessageBoxV1 f1 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
+                new MessageBoxV1(popupleftoffset, popuptopoffset, "Problem connecting to www.product-updates.example", stNote);
 
             }
         }
@@ -683,14 +683,14 @@ namespace SyviRen
                     int popupleftoffset, popuptopoffset;
                     popupleftoffset = this.Left + 400;
                     popuptopoffset = this.Top + 200;
-                    MessageBoxV1 f1 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Destination not specified!", "Zensavio PC Report Error");
+                    new MessageBoxV1(popupleftoffset, popuptopoffset, "Destination not specified!", "Zensavio PC Report Error");
                 }
                 else
                 {
                     int popupleftoffset, popuptopoffset;
                     popupleftoffset = this.Left + 400;
                     popuptopoffset = this.Top + 200;
-                    MessageBoxV1 f1 = new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
+                    new MessageBoxV1(popupleftoffset, popuptopoffset, "Template file missing!", "Zensavio PC Report Error");
                 }
             }            
         }
@@ -727,17 +727,17 @@ namespace SyviRen
             this.textBoxCH70_Reverse.Text = "10";
         }
 
-        private void getDataAtStartupToolStripMenuItem_Click(object sender, EventArgs e)
+        private void CheckForUpdateAtStartupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Toggles the startup update check. Save_Settings stores it as AutocheckOn or
             // AutocheckOff.
-            if (CheckForUpdtateAtStartupToolStripMenuItem.Checked == true)
+            if (CheckForUpdateAtStartupToolStripMenuItem.Checked == true)
             {
-                CheckForUpdtateAtStartupToolStripMenuItem.Checked = false;
+                CheckForUpdateAtStartupToolStripMenuItem.Checked = false;
             }
             else
             {
-                CheckForUpdtateAtStartupToolStripMenuItem.Checked = true;
+                CheckForUpdateAtStartupToolStripMenuItem.Checked = true;
             }
         }
 

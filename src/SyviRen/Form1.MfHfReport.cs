@@ -20,7 +20,6 @@ namespace SyviRen
             MFHFdatadefinition1 = pMFHF_Decode.MFHFdatadefinition;
             MFHFdatadefinition2 = new BusinessLayer.MFHFDataDefinition();
 
-            BusinessLayer.AISDecodeFunctions AISDecodeFunctions1 = new BusinessLayer.AISDecodeFunctions();
 
             MFHFdatadefinition2.Clear_All_Info();
 
@@ -124,7 +123,7 @@ namespace SyviRen
                     // iVSWR is stored in tenths, so 15 prints as 1.5; iDSCVSWR further down prints
                     // raw, without the division.
                     textBox1.Text = textBox1.Text + " " + MFHFdatadefinition2.stPowerRange[i1] + " Fwd.: " + MFHFdatadefinition2.iForward[i1] +
-                        " Watt PEP Rev.: " + MFHFdatadefinition2.iReverse[i1] + " Watt PEP VSWR: " + ((float)MFHFdatadefinition2.iVSWR[i1] / 10);
+                        " Watt PEP Rev.: " + MFHFdatadefinition2.iReverse[i1] + " Watt PEP VSWR: " + (MFHFdatadefinition2.iVSWR[i1] / 10);
                     textBox1.AppendText(Environment.NewLine);
                     textBox1.AppendText(Environment.NewLine);
                 }

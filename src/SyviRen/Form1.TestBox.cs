@@ -89,7 +89,7 @@ namespace SyviRen
             int popupleftoffset, popuptopoffset;
             popupleftoffset = this.Left + 400;
             popuptopoffset = this.Top + 200;
-            MessageBoxV1 f3 = new MessageBoxV1(popupleftoffset, popuptopoffset, stMessage, "Zensavio PC Report Error");
+            new MessageBoxV1(popupleftoffset, popuptopoffset, stMessage, "Zensavio PC Report Error");
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SyviRen
         /// lists run parallel to it; the group's records run from its start up to the next
         /// group's start, or to the last record for the final group.
         /// </summary>
-        private void listBoxAIS_SelectedIndexChanged(object sender, EventArgs e)
+        private void listBoxUnitGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (listBoxUnitGroup.SelectedIndex > -1)
             {

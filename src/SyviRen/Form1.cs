@@ -26,7 +26,7 @@ namespace SyviRen
             getSettings_Data();
             checkBoxDebugInfo_CheckedChanged(sender, e);
             // Silent start-up check: only a newer version is announced.
-            if (CheckForUpdtateAtStartupToolStripMenuItem.Checked == true)
+            if (CheckForUpdateAtStartupToolStripMenuItem.Checked == true)
             {
                 checkForUpdates(0);
             }

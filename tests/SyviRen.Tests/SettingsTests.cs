@@ -29,7 +29,7 @@ namespace SyviRen.Tests
                 driver.Get<CheckBox>("checkBoxShowMeasurements").Checked = false;
                 driver.Get<CheckBox>("checkBoxDebugInfo").Checked = true;
                 driver.Get<TextBox>("textBoxCH70_Reverse").Text = "12";
-                driver.Click("getDataAtStartupToolStripMenuItem_Click");
+                driver.Click("CheckForUpdateAtStartupToolStripMenuItem_Click");
                 driver.Click("exitToolStripMenuItem_Click");
                 Assert.False(driver.Form.Visible);
             }
@@ -44,9 +44,9 @@ namespace SyviRen.Tests
                 Assert.False(driver.Get<CheckBox>("checkBoxShowMeasurements").Checked);
                 Assert.True(driver.Get<ListBox>("listBoxRecords").Visible);
                 Assert.Equal("12", driver.Get<TextBox>("textBoxCH70_Reverse").Text);
-                Assert.False(driver.Get<ToolStripMenuItem>("CheckForUpdtateAtStartupToolStripMenuItem").Checked);
+                Assert.False(driver.Get<ToolStripMenuItem>("CheckForUpdateAtStartupToolStripMenuItem").Checked);
                 // Closing the window saves too: the toggle goes back on.
-                driver.Click("getDataAtStartupToolStripMenuItem_Click");
+                driver.Click("CheckForUpdateAtStartupToolStripMenuItem_Click");
                 driver.Form.Close();
             }
             Assert.Equal("AutocheckOn", File.ReadAllLines(ConfigPath)[14]);
