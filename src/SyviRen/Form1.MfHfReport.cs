@@ -20,7 +20,6 @@ namespace SyviRen
             MFHFdatadefinition1 = pMFHF_Decode.MFHFdatadefinition;
             MFHFdatadefinition2 = new BusinessLayer.MFHFDataDefinition();
 
-
             MFHFdatadefinition2.Clear_All_Info();
 
             listBoxOutput.Items.Clear();

@@ -19,7 +19,6 @@ namespace SyviRen
             NAVTEXdatadefinition1 = pNAVTEX_Decode.NAVTEXdatadefinition;
             NAVTEXdatadefinition2 = new BusinessLayer.NAVTEXDataDefinition();
 
-
             NAVTEXdatadefinition2.Clear_All_Info();
 
             listBoxOutput.Items.Clear();

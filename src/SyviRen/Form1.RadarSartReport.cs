@@ -19,7 +19,6 @@ namespace SyviRen
             RadarSartdatadefinition1 = pRadar_Sart_Decode.RadarSartdatadefinition;
             RadarSartdatadefinition2 = new BusinessLayer.RadarSartDefinition();
 
-
             RadarSartdatadefinition2.Clear_All_Info();
 
             listBoxOutput.Items.Clear();

@@ -18,7 +18,6 @@ namespace SyviRen
             TELEXdatadefinition1 = pTELEX_Decode.TELEXdatadefinition;
             TELEXdatadefinition2 = new BusinessLayer.TELEXDataDefinition();
 
-
             TELEXdatadefinition2.Clear_All_Info();
 
             listBoxOutput.Items.Clear();
